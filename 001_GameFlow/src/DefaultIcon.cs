@@ -1,0 +1,13 @@
+using System;
+
+
+namespace GameFlow
+{
+	/// <summary>
+	/// A marker with no data; only its presence on a class counts.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	public class DefaultIcon : Attribute
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace GameFlow
+{
+    /// <summary>
+    /// Reuses every DrawBounds setting; only the drawing differs.
+    /// </summary>
+    [AddComponentMenu("GameFlow/Actions/Draw Bounds Frame")]
+    [Help("en", "Draws the 2D frame of the bounding cube of the specified Object.")]
+    [Help("es", "Dibuja el marco 2D del cubo que delimita al objeto especificado.")]
+    public class DrawBoundsFrame
+        : DrawBounds
+    {
+    }
+}

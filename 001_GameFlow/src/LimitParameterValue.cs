@@ -1,0 +1,55 @@
+using UnityEngine;
+#if MOONSHARP
+using MoonSharp.Interpreter;
+#endif
+
+namespace GameFlow
+{
+	//! \ingroup Actions
+	
+	//! __Limit Parameter Value:__ Limits the value of the specified @GameFlow{Parameter}.
+	//!
+#if MOONSHARP
+	[MoonSharpUserData]	
+#endif
+	[Help("es", "Limita el valor del parámetro (@GameFlow{Parameter}) especificado.")]
+	[Help("en", "Limits the value of the specified @GameFlow{Parameter}.")]
+	[AddComponentMenu("GameFlow/Actions/Limit Parameter Value")]
+	public class LimitParameterValue : LimitValueAction, IExecutableInEditor
+	{
+		[SerializeField]
+		private Parameter _parameter;
+
+		//! The target @GameFlow{Parameter}
+		//!
+		public Parameter parameter
+		{
+			get { return _parameter; }
+		}
+
+		//! The @GameFlow{Action.execute|execute} method of User Actions must normally be overridden if the engine
+		//! only have to execute an Action when referencing it in a @GameFlow{Flowchart} or a @GameFlow{Node}. 
+		//! \copydetails GameFlow::Action::Execute()
+		//! This method, on the other hand, performs the whole Action independently with no interaction with the 
+		//! engine besides, of course, reading the @GameFlow{Variable|Variables} the user may include on this class as 
+		//! configurable values when referencing it in the Editor.
+		//!
+		public override void Execute()
+		{
+			Execute(parameter, this);
+		}
+
+		//! This method provides access to an instance of this Action through a static method, and it is used as follows: \n\n
+		//! @code
+		//! ExampleAction.Execute(); 				// This will execute an Action whose configuration is what it has as the default in the Editor.
+		//!	ExampleAction.Execute(ExampleVar); 		// This will execute an Action whose @GameFlow{Variable|Variables} will be ExampleVar instead of its inspector default values.
+		//! ExampleAction.Execute(ExampleVar1, 3.1f);	// This will execute an Action whose first @GameFlow{Variable} will be ExampleVariable1 instead of its inspector default value.
+		//!												// The first 3 are default values.
+		//! @endcode
+		//!
+		public static void Execute(Parameter parameter, LimitValueAction limitValueAction)
+		{
+			LimitVariableValue.Execute(parameter, limitValueAction);
+		}
+	}
+}
