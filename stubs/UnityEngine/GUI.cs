@@ -35,9 +35,12 @@ namespace UnityEngine
 		public float angle;
 		/// <summary>Where the rect's center lands on the screen once the GUI rotation is applied.</summary>
 		public Vector2 center;
+		/// <summary>What a draw call without a texture drew (a gizmo's shape and place).</summary>
+		public string detail;
 
 		public override string ToString()
 		{
+			if (detail != null) return source + " " + detail;
 			return string.Format("{0} {1} {2} angle {3:F1} center {4}", source, texture != null ? texture.name : "null", rect, angle, center);
 		}
 	}

@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public static class Host
+	public static partial class Host
 	{
 		/// <summary>How far one frame moves the clock before Time.timeScale is applied.</summary>
 		public static float frameStep = 0.02f;
@@ -17,6 +17,12 @@ namespace UnityEngine
 		private static readonly List<GameObject> s_Objects = new List<GameObject>();
 		private static readonly List<Object> s_DestroyQueue = new List<Object>();
 		private static readonly Dictionary<(Type, string), MethodInfo[]> s_Messages = new Dictionary<(Type, string), MethodInfo[]>();
+		/// <summary>Raised by NewScene, so that each area of the stand-in clears its own state.</summary>
+		internal static event System.Action SceneCleared;
+
+		/// <summary>Raised at the end of each frame, after the destructions.</summary>
+		internal static event System.Action FrameEnded;
+
 		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		/// <summary>Empties the scene and puts the engine back in edit mode with its clocks at zero.</summary>
@@ -31,6 +37,7 @@ namespace UnityEngine
 			Screen.height = 768;
 			GUI.Reset();
 			GUI.drawCalls.Clear();
+			SceneCleared?.Invoke();
 		}
 
 		/// <summary>Enters play mode: Awake and OnEnable on every component of the active objects.</summary>
@@ -43,7 +50,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>One frame: Start, Update, LateUpdate, OnGUI (Layout, then Repaint), then the destructions.</summary>
+		/// <summary>
+		/// One frame: Start, Update, LateUpdate, OnGUI (Layout, then Repaint), OnDrawGizmos (as the
+		/// editor's scene view does), then the destructions.
+		/// </summary>
 		public static void Frame()
 		{
 			Time.BeginFrame(frameStep);
@@ -73,9 +83,14 @@ namespace UnityEngine
 				}
 			}
 			Event.current = null;
+			foreach (Behaviour b in Running())
+			{
+				if (IsRunning(b)) Call(b, "OnDrawGizmos");
+			}
 			foreach (Object o in s_DestroyQueue.ToList()) DestroyNow(o);
 			s_DestroyQueue.Clear();
 			Time.EndFrame(frameStep);
+			FrameEnded?.Invoke();
 		}
 
 		public static void Frames(int count)
@@ -398,10 +413,9 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Application
+	public static partial class Application
 	{
 		public static bool isPlaying { get; internal set; }
-		public static bool isEditor { get { return true; } }
 	}
 
 	public static class Time
@@ -437,14 +451,14 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Screen
+	public static partial class Screen
 	{
 		/// <summary>The host sets the size of the screen.</summary>
 		public static int width { get; set; } = 1024;
 		public static int height { get; set; } = 768;
 	}
 
-	public static class Debug
+	public static partial class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void Log(object message, Object context) { Log(message); }
