@@ -26,6 +26,7 @@ namespace GameFlow
 		{
 			// Only lists of dataType Object are handled. Other lists, and items that are not
 			// GameObjects, are skipped.
+			List list = GetList();
 			if(list != null && list.dataType == DataType.Object)
 			{
 				for(int j=0; j<list.Count; j++)

@@ -47,7 +47,7 @@ namespace GameFlow
 					v.vector3Value -= valueAction.vector3Value;
 					break;
 				case DataType.Rect:
-					v.rectValue.SubstractRect(valueAction.rectValue);
+					v.rectValue = v.rectValue.SubstractRect(valueAction.rectValue);
 					break;
 			}
 		}

@@ -12,7 +12,7 @@ namespace GameFlow
 
 		public override void Execute()
 		{
-			Execute(this.list);
+			Execute(GetList());
 		}
 
 		public static void Execute(List list)

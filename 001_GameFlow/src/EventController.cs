@@ -32,7 +32,7 @@ namespace GameFlow
         public static EventController GetControllerInGameObject(Type controllerType, GameObject gameObject, CreateControllerDelegate CreateController = null){
             EventController controller = null;
             // Objects hidden in the hierarchy are never given a controller or listened to.
-            if(gameObject != null && !gameObject.IsHiddenInHierarchy()){
+            if(gameObject != null && !ObjectUtils.IsHiddenInHierarchy(gameObject)){
                 controller = gameObject.GetComponent(controllerType) as EventController;
                 if(controller == null && CreateController != null){
                     controller = CreateController(gameObject);

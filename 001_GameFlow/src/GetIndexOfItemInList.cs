@@ -34,6 +34,7 @@ namespace GameFlow
 		{
 			// A missing list or output variable aborts silently, so the output is not set to -1 in
 			// that case.
+			List list = GetList();
 			if (list == null)
 				return;
 

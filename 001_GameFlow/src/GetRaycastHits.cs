@@ -31,7 +31,7 @@ namespace GameFlow
         {
             // The list comes from the ListAction base and may be null, which the static overload
             // handles by doing nothing.
-            Execute(_rayVar.GetValue(_ray) as Ray, _layers, list, _outputType);
+            Execute(_rayVar.GetValue(_ray) as Ray, _layers, GetList(), _outputType);
         }
 
         /// <summary>

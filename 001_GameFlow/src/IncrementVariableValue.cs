@@ -55,8 +55,7 @@ namespace GameFlow
                     break;
 
                 case DataType.Rect:
-                    // A Rect is changed through AddRect and not with +=.
-                    v.rectValue.AddRect(valueAction.rectValue);
+                    v.rectValue = v.rectValue.AddRect(valueAction.rectValue);
                     break;
             }
         }

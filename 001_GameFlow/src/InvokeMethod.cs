@@ -145,7 +145,7 @@ namespace GameFlow
 				{
 					for (int i = 0; i < _parameters.Count; i++)
 					{
-						_parameterValues[i] = (_parameters[i] != null) ? _parameters[i].ToSystemObject() : null;
+						_parameterValues[i] = (_parameters[i] != null) ? _parameters[i].GetValueAsObject() : null;
 					}
 				}
 				else

@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+namespace GameFlow
+{
+	public static class GameObjectExt
+	{
+		/// <summary>
+		/// Adds an action of the given type, which places itself in a container as it is reset.
+		/// </summary>
+		public static Component AddAction(this GameObject go, Type type)
+		{
+			return go.AddComponent(type);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// Handles the actions that need the editor, when the editor sets one.
+	/// </summary>
+	public interface IActionProxy
+	{
+		void Execute(Action action);
+	}
+}

@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// A block that holds data.
+	/// </summary>
+	public interface IData
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// A block known by an id.
+	/// </summary>
+	public interface IIdentifiable
+	{
+	}
+}

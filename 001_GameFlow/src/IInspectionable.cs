@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// A block the editor inspects in its own window.
+	/// </summary>
+	public interface IInspectionable
+	{
+	}
+}

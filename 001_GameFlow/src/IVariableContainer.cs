@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// An object that holds variables.
+	/// </summary>
+	public interface IVariableContainer
+	{
+	}
+}
