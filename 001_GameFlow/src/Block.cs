@@ -9,7 +9,7 @@ namespace GameFlow
 	public abstract class Block : BaseBehaviour
 	{
 		[SerializeField]
-		private Object _container;
+		private UnityEngine.Object _container;
 
 		[SerializeField]
 		private bool _enabledInEditor = true;
@@ -23,7 +23,7 @@ namespace GameFlow
 		/// <summary>
 		/// The container that holds this block.
 		/// </summary>
-		public Object container
+		public UnityEngine.Object container
 		{
 			get { return _container; }
 			set { _container = value; }

@@ -12,5 +12,14 @@ namespace GameFlow
 		{
 			return go.AddComponent(type);
 		}
+
+		/// <summary>
+		/// The GameObject of the transform's parent, or null at the root.
+		/// </summary>
+		public static GameObject GetParent(this GameObject go)
+		{
+			Transform parent = go.transform.parent;
+			return parent != null ? parent.gameObject : null;
+		}
 	}
 }

@@ -60,6 +60,7 @@ namespace GameFlow
 		public string id
 		{
 			get { return _id; }
+			set { _id = value; }
 		}
 
 		public DataType dataType

@@ -83,6 +83,7 @@ namespace UnityEngine
 		public bool richText { get; set; } = true;
 		public int tabSize { get; set; } = 4;
 		public Vector2 pixelOffset { get; set; }
+		public Material material { get; set; }
 
 		/// <summary>The text is not laid out: an empty rect at the transform's place, moved by pixelOffset.</summary>
 		public override Rect GetScreenRect()
