@@ -160,6 +160,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = go;
 			go.m_Components.Add(c);
+			if (go.m_Transform != null) RectTransform.Added(go, c);
 			return c;
 		}
 
@@ -305,6 +306,7 @@ namespace UnityEngine
 		private static GameObject CopyHierarchy(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject copy = new GameObject(source.name);
+			if (source.transform is RectTransform) CreateComponent(copy, typeof(RectTransform));
 			map[source] = copy;
 			copy.tag = source.tag;
 			copy.layer = source.layer;
@@ -315,6 +317,7 @@ namespace UnityEngine
 			t.localPosition = source.transform.localPosition;
 			t.localRotation = source.transform.localRotation;
 			t.localScale = source.transform.localScale;
+			if (t is RectTransform rt) rt.CopyRect((RectTransform)source.transform);
 			map[source.transform] = t;
 			foreach (Component c in source.m_Components.Where(c => !(c is Transform))) map[c] = CreateComponent(copy, c.GetType());
 			foreach (Transform child in source.transform.m_Children.ToList()) CopyHierarchy(child.gameObject, t, map);

@@ -1,0 +1,36 @@
+// Stand-in for the Unity engine, which is not on these machines: the events that UI controls raise.
+// Invoke calls the listeners in the order they were added.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public delegate void UnityAction<T0>(T0 arg0);
+
+	public class UnityEvent
+	{
+		private readonly List<UnityAction> m_Calls = new List<UnityAction>();
+
+		public void AddListener(UnityAction call) { m_Calls.Add(call); }
+		public void RemoveListener(UnityAction call) { m_Calls.RemoveAll(c => c == call); }
+
+		public void Invoke()
+		{
+			foreach (UnityAction call in m_Calls.ToArray()) call();
+		}
+	}
+
+	public class UnityEvent<T0>
+	{
+		private readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
+
+		public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
+		public void RemoveListener(UnityAction<T0> call) { m_Calls.RemoveAll(c => c == call); }
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> call in m_Calls.ToArray()) call(arg0);
+		}
+	}
+}
