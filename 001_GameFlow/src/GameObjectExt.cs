@@ -14,6 +14,15 @@ namespace GameFlow
 		}
 
 		/// <summary>
+		/// The object's component of the type, added if it has none.
+		/// </summary>
+		public static T AddComponentOnlyOnce<T>(this GameObject go) where T : Component
+		{
+			T component = go.GetComponent<T>();
+			return component != null ? component : go.AddComponent<T>();
+		}
+
+		/// <summary>
 		/// The GameObject of the transform's parent, or null at the root.
 		/// </summary>
 		public static GameObject GetParent(this GameObject go)

@@ -31,14 +31,7 @@ namespace GameFlow
 		protected override void OnReset()
 		{
 			base.OnReset();
-			if (GetParameter("Parameter") == null)
-			{
-				BlockInsertion.target = this;
-				Parameter parameter = gameObject.AddComponent<Parameter>();
-				parameter.id = "Parameter";
-				parameter.dataType = DataType.Object;
-				parameter.type = typeof(Parameter);
-			}
+			ParameterUtils.AddParameter(this, "Parameter", DataType.Object, typeof(Parameter));
 		}
 
 		/// <summary>

@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	public enum Axis
+	{
+		X,
+		Y,
+		Z
+	}
+}
