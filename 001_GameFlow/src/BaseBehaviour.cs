@@ -12,6 +12,16 @@ namespace GameFlow
 		/// </summary>
 		public bool resetFlag { get; private set; }
 
+		/// <summary>
+		/// Called by the editor when the component is added or reset. Blocks that place themselves in
+		/// a container declare their own.
+		/// </summary>
+		private void Reset()
+		{
+			SetResetFlag();
+			OnReset();
+		}
+
 		protected void SetResetFlag()
 		{
 			resetFlag = true;

@@ -21,6 +21,24 @@ namespace GameFlow
         private bool _hidden;
 
         /// <summary>
+        /// The name shown for the parameter.
+        /// </summary>
+        public string label
+        {
+            get { return _label; }
+            set { _label = value; }
+        }
+
+        /// <summary>
+        /// Whether the parameter is kept out of sight.
+        /// </summary>
+        public bool hidden
+        {
+            get { return _hidden; }
+            set { _hidden = value; }
+        }
+
+        /// <summary>
         /// Unity calls this when the component is added or reset. It is hidden and disabled first,
         /// then attached to a container before the reset flag and defaults are applied.
         /// </summary>

@@ -32,5 +32,28 @@ namespace GameFlow
         /// Selects which of the enum's properties the block targets.
         /// </summary>
         [SerializeField] Property _property;
+
+        /// <summary>
+        /// Hidden and Visible take the boolean value, one the opposite of the other; Label takes the
+        /// string value.
+        /// </summary>
+        public override void Execute()
+        {
+            if (parameter == null)
+                return;
+
+            switch (_property)
+            {
+                case Property.Hidden:
+                    parameter.hidden = boolValue;
+                    break;
+                case Property.Label:
+                    parameter.label = stringValue;
+                    break;
+                case Property.Visible:
+                    parameter.hidden = !boolValue;
+                    break;
+            }
+        }
     }
 }
