@@ -66,7 +66,7 @@ namespace GameFlow
 				// type.
 				float number = Execute(value, _decimals, _asInt);
 				if(_asInt)
-					_output.SetValue((int)number);
+					_output.SetValue(Mathf.RoundToInt(number));
 				else
 					_output.SetValue(number);
 			}

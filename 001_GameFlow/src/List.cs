@@ -152,9 +152,12 @@ namespace GameFlow
 			items.Add(Stored(value));
 		}
 
+		/// <summary>
+		/// Inserts the value at the index, or adds it when the index is past the end.
+		/// </summary>
 		public void InsertValueAt<T>(T value, int index)
 		{
-			items.Insert(index, Stored(value));
+			items.Insert(Math.Min(index, Count), Stored(value));
 		}
 
 		public void SetValueAt<T>(T value, int index)

@@ -86,6 +86,9 @@ namespace Games.Tests.Flow
 				case DataType.Layer:
 				case DataType.Enum:
 					return "_intValue";
+				case DataType.Boolean:
+				case DataType.Toggle:
+					return "_boolValue";
 				default:
 					return "_" + char.ToLower(dataType.ToString()[0]) + dataType.ToString().Substring(1) + "Value";
 			}
