@@ -30,6 +30,11 @@ namespace Games.Tests.Flow
 			((IDictionary)typeof(ActionExecutor).GetField("states", Statics).GetValue(null)).Clear();
 			BlockInsertion.Reset();
 			BlockInsertion.enabled = true;
+			typeof(Game).GetField("_paused", Statics).SetValue(null, false);
+			Game.over = false;
+			GameSettings.language = LocalizationSettings.GetDefaultLanguage();
+			Platform.current = Application.platform;
+			Platform.type = PlatformType.Desktop;
 		}
 
 		/// <summary>
