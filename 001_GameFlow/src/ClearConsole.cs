@@ -3,7 +3,7 @@ using UnityEngine;
 namespace GameFlow
 {
 	/// <summary>
-	/// Declares no members here; all behaviour comes from the Action base.
+	/// Clears the engine's console.
 	/// </summary>
 	[Help("en", "Clears the debug console.")]
 	[Help("es", "Borra la consola de depuración.")]
@@ -11,6 +11,9 @@ namespace GameFlow
 	
 	public class ClearConsole : Action, IExecutableInEditor
 	{
-
+		public override void Execute()
+		{
+			Debug.ClearDeveloperConsole();
+		}
 	}
 }

@@ -37,6 +37,7 @@ namespace UnityEngine
 			Screen.height = 768;
 			GUI.Reset();
 			GUI.drawCalls.Clear();
+			Debug.clearCount = 0;
 			SceneCleared?.Invoke();
 		}
 
@@ -470,5 +471,14 @@ namespace UnityEngine
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
+
+		/// <summary>The stand-in's own record of how many times the console was cleared.</summary>
+		public static int clearCount { get; internal set; }
+
+		public static void ClearDeveloperConsole()
+		{
+			clearCount++;
+			Console.WriteLine("(console cleared)");
+		}
 	}
 }

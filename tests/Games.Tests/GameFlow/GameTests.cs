@@ -138,6 +138,22 @@ namespace Games.Tests.Flow
 		}
 
 		[Fact]
+		public void ConsoleActionsLogByMessageTypeAndClearTheConsole()
+		{
+			New();
+			GameObject go = new GameObject("Console");
+			go.AddComponent<OnStart>();
+			Add<HelloWorld>(go);
+			Add<LogMessage>(go, "_message", "careful", "_messageType", LogMessage.MessageType.Warning);
+			Add<ClearConsole>(go);
+
+			string log = Log(() => Play());
+			Assert.Contains("Hello, World!", log);
+			Assert.Contains("Warning: [<GameFlow>]  careful", log);
+			Assert.Equal(1, Debug.clearCount);
+		}
+
+		[Fact]
 		public void SaveDataSavesThePreferences()
 		{
 			New();

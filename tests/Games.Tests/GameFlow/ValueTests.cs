@@ -25,9 +25,13 @@ namespace Games.Tests.Flow
 			Add<InsertInString>(go, "_insert", ",", "_index", 5, "_variable", text);
 			Add<ReplaceInString>(go, "_replace", "world", "_with", "there", "_variable", text);
 			Add<InvertString>(go, "_variable", reference);
+			Add<SetSubstring>(go, "_newString", "XYZ", "_atIndex", 10, "_variable", text);
+			Add<SetSubstring>(go, "_newString", "XY", "_atIndex", 12, "_variable", text);
 
-			Play();
-			Assert.Equal("ereht ,olleH", text.stringValue);
+			string log = Log(() => Play());
+			// The new text overwrites from the index and is cut at the end; an index past the end is refused.
+			Assert.Equal("ereht ,oleXY", text.stringValue);
+			Assert.Contains("Set Substring > Invalid Index.", log);
 		}
 
 		[Fact]
