@@ -109,6 +109,9 @@ namespace GameFlow
 				case Property.Material:
 					_output.SetValue(target.material);
 					break;
+				case Property.PixelOffset:
+					_output.SetValue(target.pixelOffset);
+					break;
 				case Property.RichText:
 					_output.SetValue(target.richText);
 					break;

@@ -110,6 +110,9 @@ namespace UnityEngine
 			quitRequested = false;
 			loadedLevel = 0;
 		}
+
+		/// <summary>The engine version these parts are written for (they use GUIText, ParticleEmitter and LoadLevel).</summary>
+		public static string unityVersion { get { return "5.3.4f1"; } }
 	}
 
 	public enum DeviceType

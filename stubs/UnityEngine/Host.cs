@@ -28,7 +28,11 @@ namespace UnityEngine
 		/// <summary>Empties the scene and puts the engine back in edit mode with its clocks at zero.</summary>
 		public static void NewScene()
 		{
-			foreach (GameObject go in s_Objects.ToList()) go.m_Destroyed = true;
+			foreach (GameObject go in s_Objects.ToList())
+			{
+				go.m_Destroyed = true;
+				foreach (Component c in go.m_Components) c.m_Destroyed = true;
+			}
 			s_Objects.Clear();
 			s_DestroyQueue.Clear();
 			Application.isPlaying = false;

@@ -81,7 +81,7 @@ namespace UnityEngine
 		public TextAnchor anchor { get; set; }
 		public float lineSpacing { get; set; } = 1;
 		public bool richText { get; set; } = true;
-		public int tabSize { get; set; } = 4;
+		public float tabSize { get; set; } = 4;
 		public Vector2 pixelOffset { get; set; }
 		public Material material { get; set; }
 
