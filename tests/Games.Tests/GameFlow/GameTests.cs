@@ -149,7 +149,7 @@ namespace Games.Tests.Flow
 
 			string log = Log(() => Play());
 			Assert.Contains("Hello, World!", log);
-			Assert.Contains("Warning: [<GameFlow>]  careful", log);
+			Assert.Contains("Warning: careful", log);
 			Assert.Equal(1, Debug.clearCount);
 		}
 

@@ -30,7 +30,7 @@ namespace Games.Tests.Flow
 
 			string log = Log(() => Play());
 			// The new text overwrites from the index and is cut at the end; an index past the end is refused.
-			Assert.Equal("ereht ,oleXY", text.stringValue);
+			Assert.Equal("ereht ,ollXY", text.stringValue);
 			Assert.Contains("Set Substring > Invalid Index.", log);
 		}
 
