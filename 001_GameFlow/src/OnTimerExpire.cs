@@ -21,6 +21,11 @@ namespace GameFlow {
             }
         }
 
+        protected override void OnReset() {
+            base.OnReset();
+            ParameterUtils.AddParameter(this, "Source", DataType.Object, typeof(Timer));
+        }
+
         /// <summary>
         /// Returns true only if at least one subscription succeeded; a null target or list leaves
         /// it false.

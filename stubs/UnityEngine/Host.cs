@@ -439,12 +439,12 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			time = deltaTime = realtimeSinceStartup = 0;
+			time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0;
 			frameCount = 0;
 			s_TimeScale = 1;
 		}
 
-		internal static void BeginFrame(float step) { deltaTime = step * s_TimeScale; }
+		internal static void BeginFrame(float step) { deltaTime = step * s_TimeScale; unscaledDeltaTime = step; }
 
 		internal static void EndFrame(float step)
 		{
@@ -452,6 +452,9 @@ namespace UnityEngine
 			realtimeSinceStartup += step;
 			frameCount++;
 		}
+
+		/// <summary>The time the frame took, before Time.timeScale is applied.</summary>
+		public static float unscaledDeltaTime { get; private set; }
 	}
 
 	public static partial class Screen
