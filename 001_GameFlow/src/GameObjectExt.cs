@@ -30,5 +30,20 @@ namespace GameFlow
 			Transform parent = go.transform.parent;
 			return parent != null ? parent.gameObject : null;
 		}
+
+		/// <summary>
+		/// The object's first collider that is a trigger, or isn't one, as asked; null if it has none.
+		/// </summary>
+		public static Collider GetCollider(this GameObject go, bool isTrigger)
+		{
+			foreach (Collider collider in go.GetComponents<Collider>())
+			{
+				if (collider.isTrigger == isTrigger)
+				{
+					return collider;
+				}
+			}
+			return null;
+		}
 	}
 }

@@ -30,6 +30,12 @@ namespace GameFlow {
             }
         }
 
+        protected override void OnReset() {
+            base.OnReset();
+            ParameterUtils.AddParameter(this, "Source", DataType.Object, typeof(GameObject));
+            ParameterUtils.AddParameter(this, "Mouse Position", DataType.Vector3);
+        }
+
         protected override void CacheParameters() {
             CacheParameter(sourceParam);
             CacheParameter(positionParam);

@@ -28,6 +28,12 @@ namespace GameFlow
             }
         }    
         
+        protected override void OnReset()
+        {
+            base.OnReset();
+            ParameterUtils.AddParameter(this, "Program", DataType.Object, typeof(Program));
+        }
+
         /// <summary>
         /// Registers this action as a listener of ProgramFinishEvent.
         /// </summary>

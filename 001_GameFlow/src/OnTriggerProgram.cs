@@ -25,6 +25,12 @@ namespace GameFlow {
             }
         }
 
+        protected override void OnReset() {
+            base.OnReset();
+            ParameterUtils.AddParameter(this, "Source", DataType.Object, typeof(GameObject));
+            ParameterUtils.AddParameter(this, "Other", DataType.Object, typeof(GameObject));
+        }
+
         /// <summary>
         /// Expects a TriggerEvent whose other is a component; "Other" receives its GameObject, not
         /// the component.

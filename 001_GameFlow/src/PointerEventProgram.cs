@@ -28,6 +28,12 @@ namespace GameFlow {
             }
         }
 
+        protected override void OnReset() {
+            base.OnReset();
+            ParameterUtils.AddParameter(this, "Source", DataType.Object, typeof(GameObject));
+            ParameterUtils.AddParameter(this, "Position", DataType.Vector2);
+        }
+
         protected override void CacheParameters() {
             CacheParameter(sourceParam);
             CacheParameter(positionParam);

@@ -30,6 +30,8 @@ namespace Games.Tests.Flow
 			((IDictionary)typeof(ActionExecutor).GetField("states", Statics).GetValue(null)).Clear();
 			BlockInsertion.Reset();
 			BlockInsertion.enabled = true;
+			typeof(MouseController).GetField("mouseDown", Statics).SetValue(null, false);
+			typeof(ApplicationEventController).GetField("_initialized", Statics).SetValue(null, false);
 		}
 
 		/// <summary>

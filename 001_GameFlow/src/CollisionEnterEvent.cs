@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// Raised when the object starts touching another.
+	/// </summary>
+	public class CollisionEnterEvent : CollisionEvent
+	{
+	}
+}

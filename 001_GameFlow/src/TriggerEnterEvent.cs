@@ -1,0 +1,9 @@
+namespace GameFlow
+{
+	/// <summary>
+	/// Raised when another collider enters the trigger.
+	/// </summary>
+	public class TriggerEnterEvent : TriggerEvent
+	{
+	}
+}
