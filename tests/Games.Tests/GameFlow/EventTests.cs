@@ -91,15 +91,15 @@ namespace Games.Tests.Flow
 			Play();
 			foreach (string message in new[] { "OnMouseDown", "OnMouseDrag", "OnMouseEnter", "OnMouseExit", "OnMouseOver", "OnMouseUp", "OnMouseUpAsButton" })
 			{
-				solid.SendMessage(message);
+				solid.SendMessage(message, SendMessageOptions.DontRequireReceiver);
 			}
 			foreach (string message in new[] { "OnCollisionEnter", "OnCollisionExit", "OnCollisionStay" })
 			{
-				solid.SendMessage(message, new Collision(zone, Vector3.one));
+				solid.SendMessage(message, new Collision(zone, Vector3.one), SendMessageOptions.DontRequireReceiver);
 			}
 			foreach (string message in new[] { "OnTriggerEnter", "OnTriggerExit", "OnTriggerStay" })
 			{
-				zone.SendMessage(message, solid.GetComponent<Collider>());
+				zone.SendMessage(message, solid.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 			}
 			PointerEventData pointer = new PointerEventData();
 			Raise<IPointerClickHandler>(field, h => h.OnPointerClick(pointer));
@@ -325,7 +325,7 @@ namespace Games.Tests.Flow
 			int[] seen = new[] { parent, inner, other }.Select(go =>
 			{
 				int before = runs.intValue;
-				go.SendMessage("OnMouseDown");
+				go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 				return runs.intValue - before;
 			}).ToArray();
 			Assert.Equal(new[] { target, child, listed }, seen);
