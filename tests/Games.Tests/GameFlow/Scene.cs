@@ -35,6 +35,8 @@ namespace Games.Tests.Flow
 			GameSettings.language = LocalizationSettings.GetDefaultLanguage();
 			Platform.current = Application.platform;
 			Platform.type = PlatformType.Desktop;
+			typeof(MouseController).GetField("mouseDown", Statics).SetValue(null, false);
+			typeof(ApplicationEventController).GetField("_initialized", Statics).SetValue(null, false);
 		}
 
 		/// <summary>
