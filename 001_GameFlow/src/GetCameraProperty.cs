@@ -135,17 +135,17 @@ namespace GameFlow
                     _output.SetValue(target.orthographicSize);
                     break;
                 case Property.PixelHeight:
-                    // pixelHeight is read by name through reflection, and the boxed result is cast
-                    // to float before it is stored.
-                    _output.SetValue((float) ReflectionUtils.GetPropertyValue(typeof(Camera), target, "pixelHeight"));
+                    // pixelHeight is read by name through reflection, and the boxed result is
+                    // converted to float before it is stored.
+                    _output.SetValue(Convert.ToSingle(ReflectionUtils.GetPropertyValue(typeof(Camera), target, "pixelHeight")));
                     break;
                 case Property.PixelRect:
                     _output.SetValue(target.pixelRect);
                     break;
                 case Property.PixelWidth:
-                    // Read the same way as pixelHeight: by name through reflection, then cast to
-                    // float.
-                    _output.SetValue((float) ReflectionUtils.GetPropertyValue(typeof(Camera), target, "pixelWidth"));
+                    // Read the same way as pixelHeight: by name through reflection, then converted
+                    // to float.
+                    _output.SetValue(Convert.ToSingle(ReflectionUtils.GetPropertyValue(typeof(Camera), target, "pixelWidth")));
                     break;
                 case Property.Rect:
                     _output.SetValue(target.rect);

@@ -57,6 +57,8 @@ namespace GameFlow
             {
                 return null;
             }
+            // RaycastAll gives the hits in no particular order: the first hit is the nearest.
+            System.Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
 
             switch (outputType)
             {

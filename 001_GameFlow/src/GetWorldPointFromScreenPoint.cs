@@ -29,8 +29,8 @@ namespace GameFlow
             if (_output == null) return;
             Vector2 position = _positionVar.GetValue(_position);
             // Depends on a camera tagged MainCamera; the depth is zero, which a ray ignores.
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3(position.x, position.y, 0.0f));
-            RaycastHit hit;
+            UnityEngine.Ray ray = Camera.main.ScreenPointToRay(new Vector3(position.x, position.y, 0.0f));
+            UnityEngine.RaycastHit hit;
 
             // A miss leaves the output unchanged, so a stale point may remain.
             if (Physics.Raycast(ray, out hit))

@@ -90,7 +90,7 @@ namespace GameFlow
 			// for NoCollider.
 			if (_unityRay.direction == Vector3.zero) { return _comparison == Comparison.AnyCollider ? false : true; }
 			// The cast reaches ray.length along the direction and only sees colliders in _layers.
-			RaycastHit[] hits = Physics.RaycastAll(_unityRay, ray.length, _layers);
+			UnityEngine.RaycastHit[] hits = Physics.RaycastAll(_unityRay, ray.length, _layers);
 			bool result = hits.Length > 0;
 			return _comparison == Comparison.AnyCollider ? result : !result;
 		}
@@ -107,7 +107,7 @@ namespace GameFlow
 			Ray ray = _rayVar.GetValueAsComponent(_ray, typeof(Ray)) as Ray;
 			_unityRay.origin = ray.origin; _unityRay.direction = ray.direction;
 			if (_unityRay.direction == Vector3.zero) { return false; }
-			RaycastHit hit;
+			UnityEngine.RaycastHit hit;
 			bool result = colliderType.Raycast(_unityRay, out hit, ray.length);
 			return result;
 		}

@@ -176,6 +176,13 @@ namespace UnityEngine
 			Vector3 near = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
 			return new Ray(near, orthographic ? transform.forward : near - transform.position);
 		}
+
+		/// <summary>The ray through a viewport point: (0, 0) is the bottom-left of the camera's rect, (1, 1) its top-right.</summary>
+		public Ray ViewportPointToRay(Vector3 position)
+		{
+			Rect p = pixelRect;
+			return ScreenPointToRay(new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z));
+		}
 	}
 
 	public class Material : Object
