@@ -26,7 +26,7 @@ namespace GameFlow
 
 		public override void Execute()
 		{
-			Destroy.Execute(target);
+			GameFlow.Destroy.Execute(target);
 		}
 
 		public static void Execute(GameObject target)

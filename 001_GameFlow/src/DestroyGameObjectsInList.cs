@@ -27,7 +27,7 @@ namespace GameFlow
 			{
 				var go = list.GetObjectAt(j) as GameObject;
 				if(go != null)
-					Destroy.Execute(go);
+					GameFlow.Destroy.Execute(go);
 			}
 		}
 

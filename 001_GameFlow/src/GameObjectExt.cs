@@ -30,5 +30,46 @@ namespace GameFlow
 			Transform parent = go.transform.parent;
 			return parent != null ? parent.gameObject : null;
 		}
+
+		/// <summary>
+		/// Moves the object under the parent's transform, or to the root for null, keeping its
+		/// place in the world.
+		/// </summary>
+		public static void SetParent(this GameObject go, GameObject parent)
+		{
+			go.transform.SetParent(parent != null ? parent.transform : null);
+		}
+
+		/// <summary>
+		/// Hides in the inspector the blocks of the object and its children that their containers
+		/// show, as a copy doesn't keep them hidden.
+		/// </summary>
+		public static void HideComponents(this GameObject go)
+		{
+			foreach (Block block in go.GetComponentsInChildren<Block>(true))
+			{
+				if (block.container != null)
+				{
+					ObjectUtils.HideInInspector(block);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The collider of the object, or else of its nearest ancestor that has one, the one whose
+		/// isTrigger matches first; null if there is none.
+		/// </summary>
+		public static Collider GetCollider(this GameObject go, bool isTrigger)
+		{
+			for (Transform t = go.transform; t != null; t = t.parent)
+			{
+				Collider[] colliders = t.GetComponents<Collider>();
+				if (colliders.Length > 0)
+				{
+					return Array.Find(colliders, c => c.isTrigger == isTrigger) ?? colliders[0];
+				}
+			}
+			return null;
+		}
 	}
 }

@@ -20,11 +20,9 @@ public class Rotate: Interpolate {
     public override void FirstStep() {
         base.FirstStep();
 
-        // A relative target is an offset added to the start angles. An absolute target is changed
-        // to the shortest path from the start.
-        if (relative) {
-            toRotation = startRotation + toRotation;
-        } else {
+        // A relative target already has the offset added to the start angles (SetupTargetValues).
+        // An absolute target is changed to the shortest path from the start.
+        if (!relative) {
             toRotation = MathUtils.ShortestRotation(startRotation, toRotation);
         }
     }

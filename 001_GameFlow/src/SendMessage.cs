@@ -56,7 +56,8 @@ public class SendMessage: Action {
 
     public object value {
         get {
-            return _valueVar.GetValueAsObject();
+            // The value is optional: with no variable the message is sent without a parameter.
+            return _valueVar != null ? _valueVar.GetValueAsObject() : null;
         }
     }
 
