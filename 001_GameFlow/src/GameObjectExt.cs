@@ -32,13 +32,39 @@ namespace GameFlow
 		}
 
 		/// <summary>
-		/// The object's first collider that is a trigger, or isn't one, as asked; null if it has none.
+		/// Moves the object under the parent's transform, or to the root for null, keeping its
+		/// place in the world.
+		/// </summary>
+		public static void SetParent(this GameObject go, GameObject parent)
+		{
+			go.transform.SetParent(parent != null ? parent.transform : null);
+		}
+
+		/// <summary>
+		/// Hides in the inspector the blocks of the object and its children that their containers
+		/// show, as a copy doesn't keep them hidden.
+		/// </summary>
+		public static void HideComponents(this GameObject go)
+		{
+			foreach (Block block in go.GetComponentsInChildren<Block>(true))
+			{
+				if (block.container != null)
+				{
+					ObjectUtils.HideInInspector(block);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The first collider of the object, or else of its nearest ancestor, whose isTrigger is as
+		/// asked; null if there is none.
 		/// </summary>
 		public static Collider GetCollider(this GameObject go, bool isTrigger)
 		{
-			foreach (Collider collider in go.GetComponents<Collider>())
+			for (Transform t = go.transform; t != null; t = t.parent)
 			{
-				if (collider.isTrigger == isTrigger)
+				Collider collider = Array.Find(t.GetComponents<Collider>(), c => c.isTrigger == isTrigger);
+				if (collider != null)
 				{
 					return collider;
 				}
