@@ -2,6 +2,7 @@
 // in the editor, enters play mode, runs a few frames and prints what happened.
 using System;
 using System.Linq;
+using GameFlow;
 using UnityEngine;
 using WeldeVan.RadarBuilder2D;
 using WeldeVan.RadarBuilder2D.Editor;
@@ -38,12 +39,27 @@ public static class Example
 		radar._RadarBlips.Add(new TwoDimentionalRadarBlips { Tag = "Enemy", IsActive = true, icon = Sprite("enemy"), BlipSize = 8 });
 		radar._RadarBlips.Add(new TwoDimentionalRadarBlips { Tag = "Pickup", IsActive = true, icon = Sprite("pickup"), BlipSize = 6, IsAlwaysShow = true });
 
+		// GameFlow: a program that adds to a score every frame and logs it, and one that moves Enemy A
+		// to the player in 0.1 s, so that its blip moves on the radar.
+		Variable score = player.AddComponent<Variable>();
+		score.id = "Score";
+		score.dataType = DataType.Integer;
+		player.AddComponent<OnUpdate>();
+		Inspect(player.AddComponent<IncrementVariableValue>(), "_variable", score, "_intValue", 10);
+		player.AddComponent<If>();
+		Inspect(player.AddComponent<VariableValueCondition>(), "_variable", score, "_intValue", 30,
+			"_comparison", VariableValueCondition.Comparison.IsGreaterThanOrEqualTo);
+		Inspect(player.AddComponent<LogMessage>(), "_message", "Score {Score}: bonus!");
+		near.AddComponent<OnStart>();
+		Inspect(near.AddComponent<MoveTo>(), "_toTarget", player.transform, "_duration", 0.1f, "_easingType", EasingType.Linear);
+
 		Host.EnterPlayMode();
-		for (int frame = 1; frame <= 3; frame++)
+		for (int frame = 1; frame <= 4; frame++)
 		{
 			GUI.drawCalls.Clear();
+			Console.WriteLine("Frame " + frame + ":");
 			Host.Frame();
-			Console.WriteLine("Frame " + frame + ": " + near.name + " at " + near.transform.position);
+			Console.WriteLine("  score " + score.intValue + ", " + near.name + " at " + near.transform.position);
 			foreach (DrawCall call in GUI.drawCalls)
 			{
 				Console.WriteLine("  " + call);
@@ -52,6 +68,15 @@ public static class Example
 		foreach (TwoDimentionalRadarBlips blips in radar._RadarBlips)
 		{
 			Console.WriteLine("Pinned " + blips.Tag + ": " + string.Join(" ", blips.HoldingPosition.Select(p => p.ToString())));
+		}
+	}
+
+	/// <summary>Sets fields by name, as the inspector does.</summary>
+	private static void Inspect(object component, params object[] fields)
+	{
+		for (int i = 0; i < fields.Length; i += 2)
+		{
+			Host.SetField(component, (string)fields[i], fields[i + 1]);
 		}
 	}
 
