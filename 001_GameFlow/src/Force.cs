@@ -112,14 +112,6 @@ namespace GameFlow {
             RecalcUnselectedColor();
         }
 
-        /// <summary>
-        /// Reset runs OnReset, as when a user adds the force.
-        /// </summary>
-        void Reset() {
-            SetResetFlag();
-            OnReset();
-        }
-
         void SetContainer() {
             // Runs only during a block insertion and only once per force, when no container is set
             // yet.
