@@ -50,6 +50,7 @@ namespace Games.Tests.Flow
 			GameObject go = new GameObject("Loops");
 			Variable i = Var(go, "I", DataType.Integer, 0);
 			Variable repeats = Var(go, "Repeats", DataType.Integer, 0);
+			Variable untilCount = Var(go, "UntilCount", DataType.Integer, 5);
 			Variable counter = Var(go, "Counter", DataType.Integer, 0);
 			Variable sum = Var(go, "Sum", DataType.Integer, 0);
 			Variable item = Var(go, "Item", DataType.Integer, 0);
@@ -68,6 +69,11 @@ namespace Games.Tests.Flow
 			BlockInsertion.target = program;
 			Add<Repeat>(go, "_times", 3);
 			Increment(go, repeats);
+			// Repeat until UntilCount == 7: the body runs before the test, so it runs at least once.
+			BlockInsertion.target = program;
+			Add<RepeatUntil>(go);
+			IsEqual(go, untilCount, 7);
+			Increment(go, untilCount);
 			// For Counter from 1 to 5: Sum + Counter; the test sees the value before the step, so 5 runs too.
 			BlockInsertion.target = program;
 			Add<For>(go, "_variable", counter, "_startValueInt", 1, "_endValueInt", 5);
@@ -81,6 +87,7 @@ namespace Games.Tests.Flow
 			Play(20);
 			Assert.Equal(3, i.intValue);
 			Assert.Equal(3, repeats.intValue);
+			Assert.Equal(7, untilCount.intValue);
 			Assert.Equal(1 + 2 + 3 + 4 + 5, sum.intValue);
 			Assert.Equal(12, total.intValue);
 			Assert.True(program.finished);
@@ -193,6 +200,9 @@ namespace Games.Tests.Flow
 			Add<SleepList>(go, "_list", list);
 			Program wake = go.AddComponent<Program>();
 			Add<WakeUp>(go, "_target", one);
+			Program wakeAll = go.AddComponent<Program>();
+			Add<WakeUpList>(go, "_list", list);
+			Add<Sleep>(go, "_target", one);
 
 			Play();
 			sleep.Execute();
@@ -200,6 +210,9 @@ namespace Games.Tests.Flow
 			wake.Execute();
 			Assert.False(one.IsSleeping());
 			Assert.True(two.IsSleeping());
+			wakeAll.Execute();
+			Assert.True(one.IsSleeping());
+			Assert.False(two.IsSleeping());
 		}
 	}
 }
