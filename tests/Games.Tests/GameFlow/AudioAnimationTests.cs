@@ -216,5 +216,51 @@ namespace Games.Tests.Flow
 			toPoint.Execute();
 			Assert.Equal(new Vector3(-1, 0, 7), agent.destination);
 		}
+
+		/// <summary>
+		/// The controller a sound action starts keeps its pooled sources on the control object,
+		/// which it moves to the listener it found; after a level load it follows the one left.
+		/// </summary>
+		[Fact]
+		public void TheAudioControllerFollowsTheListenerAcrossALevelLoad()
+		{
+			New();
+			Application.levels.Add("Level");
+			GameObject ears = new GameObject("Ears");
+			ears.transform.position = new Vector3(1, 2, 3);
+			ears.AddComponent<AudioListener>();
+			GameObject player = new GameObject("Player");
+			player.transform.position = new Vector3(-4, 0, 0);
+			player.AddComponent<AudioListener>();
+			Object.DontDestroyOnLoad(player);
+			Program shot = Step<PlaySound>("Shot", "_audioClip", new AudioClip("Shot"));
+
+			Play();
+			shot.Execute();
+			Host.Frame();
+			Assert.Single(Object.FindObjectsOfType<AudioController>());
+			Assert.Equal(10, Plugin.controlGameObject.GetComponents<AudioSource>().Length);
+			Assert.Equal(new Vector3(1, 2, 3), Plugin.controlGameObject.transform.position);
+			Application.LoadLevel(0);
+			Host.Frame();
+			Assert.Equal(new Vector3(-4, 0, 0), Plugin.controlGameObject.transform.position);
+		}
+
+		[Fact]
+		public void ClearParticlesClearsTheSystemOrTheEmitterAVariableHolds()
+		{
+			New();
+			GameObject smoke = new GameObject("Smoke");
+			ParticleSystem system = smoke.AddComponent<ParticleSystem>();
+			ParticleEmitter emitter = smoke.AddComponent<ParticleEmitter>();
+			Variable held = Var(smoke, "Emitter", DataType.Object, emitter);
+			smoke.AddComponent<OnStart>();
+			Add<ClearParticles>(smoke, "_targetSystem", system);
+			Add<ClearParticles>(smoke, "_targetType", ClearParticles.TargetType.Emitter, "_targetVar", held);
+
+			Play();
+			Assert.Equal(1, system.clearCount);
+			Assert.Equal(1, emitter.clearCount);
+		}
 	}
 }

@@ -94,5 +94,77 @@ namespace Games.Tests.Flow
 			Play(3);
 			Assert.Equal(3, count.intValue);
 		}
+
+		/// <summary>
+		/// The main camera and the render settings take values from fields and variables and give
+		/// them back through their get actions; a material from a variable goes to a renderer.
+		/// </summary>
+		[Fact]
+		public void CameraAndRenderPropertiesAreSetAndReadBackAndAMaterialIsSet()
+		{
+			New();
+			GameObject go = MainCamera().gameObject;
+			Variable flags = Var(go, "Flags", DataType.Enum, CameraClearFlags.SolidColor);
+			Variable linear = Var(go, "Linear", DataType.Enum, FogMode.Linear);
+			Material gold = new Material { name = "Gold" };
+			Variable material = Var(go, "Material", DataType.Object, gold);
+			Variable flagsRead = Var(go, "FlagsRead", DataType.Enum);
+			Variable rect = Var(go, "Rect", DataType.Rect);
+			Variable fov = Var(go, "Fov", DataType.Float);
+			Variable fog = Var(go, "Fog", DataType.Toggle);
+			Variable mode = Var(go, "Mode", DataType.Enum);
+			MeshRenderer coin = new GameObject("Coin").AddComponent<MeshRenderer>();
+			go.AddComponent<OnStart>();
+			Add<SetCameraProperty>(go, "_property", SetCameraProperty.Property.ClearFlags, "_valueVar", flags);
+			Add<SetCameraProperty>(go, "_property", SetCameraProperty.Property.FieldOfView, "_floatValue", 30f);
+			Add<SetCameraProperty>(go, "_property", SetCameraProperty.Property.PixelRect, "_rectValue", new Rect(0, 0, 512, 384));
+			Add<GetCameraProperty>(go, "_property", GetCameraProperty.Property.ClearFlags, "_output", flagsRead);
+			Add<GetCameraProperty>(go, "_property", GetCameraProperty.Property.Rect, "_output", rect);
+			Add<GetCameraProperty>(go, "_property", GetCameraProperty.Property.FieldOfView, "_output", fov);
+			Add<SetRenderProperty>(go);
+			Add<SetRenderProperty>(go, "_property", SetRenderProperty.Property.FogMode, "_valueVar", linear);
+			Add<GetRenderProperty>(go, "_output", fog);
+			Add<GetRenderProperty>(go, "_property", GetRenderProperty.Property.FogMode, "_output", mode);
+			Add<SetMaterial>(go, "_target", coin, "_materialVar", material);
+
+			Play();
+			Assert.Equal(CameraClearFlags.SolidColor, flagsRead.enumValue);
+			Assert.Equal(new Rect(0, 0, 0.5f, 0.5f), rect.rectValue);
+			Assert.Equal(30f, fov.floatValue);
+			Assert.True(RenderSettings.fog && fog.boolValue);
+			Assert.Equal(FogMode.Linear, mode.enumValue);
+			Assert.Same(gold, coin.sharedMaterial);
+		}
+
+		/// <summary>
+		/// The draw actions only hold what to draw and in which colours: in the gizmos program
+		/// they run without error and keep what Reset and the inspector gave them.
+		/// </summary>
+		[Fact]
+		public void DrawActionsRunInTheGizmosProgramAndKeepTheirSettings()
+		{
+			New();
+			GameObject rocket = Box("Rocket", Vector3.zero);
+			Force force = rocket.AddComponent<Force>();
+			Variable red = Var(rocket, "Red", DataType.Color, Color.red);
+			Variable count = Var(rocket, "Count", DataType.Integer);
+			DrawBoundsFrame frame = Add<DrawBoundsFrame>(rocket, "_targetType", DrawBounds.TargetType.Collider);
+			DrawCollider collider = Add<DrawCollider>(rocket, "_selectedColorVar", red);
+			DrawForce arrow = Add<DrawForce>(rocket, "_unselectedColor", Color.green);
+			Add<IncrementVariableValue>(rocket, "_variable", count, "_intValue", 1);
+			Assert.Equal(new Action[] { frame, collider, arrow }, rocket.GetComponent<OnDrawGizmos>().GetActions().GetRange(0, 3));
+
+			Assert.Equal("", Log(() => Play(2)));
+			Assert.Equal(2, count.intValue);
+			Assert.Equal(DrawBounds.TargetType.Collider, frame.targetType);
+			Assert.Same(rocket.GetComponent<BoxCollider>(), frame.target);
+			Assert.Same(rocket.transform, frame.transform);
+			Assert.Same(rocket.GetComponent<BoxCollider>(), collider.target);
+			Assert.Equal(Color.red, collider.selectedColor);
+			Assert.Equal(Color.white, collider.unselectedColor);
+			Assert.Same(force, arrow.force);
+			Assert.Equal(Color.clear, arrow.selectedColor);
+			Assert.Equal(Color.green, arrow.unselectedColor);
+		}
 	}
 }

@@ -227,5 +227,49 @@ namespace Games.Tests.Flow
 			Assert.Equal(27 / 0.52f, StatsController.averageFPS, 2);
 			Assert.Single(Object.FindObjectsOfType<StatsController>());
 		}
+
+		[Fact]
+		public void ApplicationPropertiesAreSetAndExitGameQuitsOnlyInPlayMode()
+		{
+			New();
+			GameObject go = new GameObject("Game");
+			Variable background = Var(go, "Background", DataType.Boolean, true);
+			go.AddComponent<OnStart>();
+			Add<SetApplicationProperty>(go, "_property", SetApplicationProperty.Property.RunInBackground, "_valueVar", background);
+			Add<SetApplicationProperty>(go, "_intValue", 30);
+			ExitGame exit = Add<ExitGame>(go);
+
+			exit.Execute();
+			Assert.False(Application.quitRequested);
+			Play();
+			Assert.True(Application.runInBackground);
+			Assert.Equal(30, Application.targetFrameRate);
+			Assert.Equal(0, QualitySettings.vSyncCount);
+			Assert.True(Application.quitRequested);
+		}
+
+		[Fact]
+		public void CursorActionsShowTheCursorAndSetItsTextureOrTheDefault()
+		{
+			New();
+			Texture2D hand = new Texture2D(16, 16, TextureFormat.RGBA32, false);
+			GameObject go = new GameObject("Cursor");
+			Variable texture = Var(go, "Texture", DataType.Object, hand);
+			Variable hotspot = Var(go, "Hotspot", DataType.Vector2, new Vector2(3, 4));
+			go.AddComponent<OnStart>();
+			Add<HideMouseCursor>(go);
+			Add<ShowMouseCursor>(go);
+			Add<SetMouseCursor>(go, "_textureVar", texture, "_hotspotVar", hotspot);
+			Program restore = go.AddComponent<Program>();
+			Add<SetMouseCursor>(go, "_cursorType", SetMouseCursor.CursorType.Default, "_texture", hand, "_hotspot", new Vector2(1, 1));
+
+			Play();
+			Assert.True(Cursor.visible);
+			Assert.Same(hand, Cursor.texture);
+			Assert.Equal(new Vector2(3, 4), Cursor.hotspot);
+			restore.Execute();
+			Assert.Null(Cursor.texture);
+			Assert.Equal(new Vector2(1, 1), Cursor.hotspot);
+		}
 	}
 }

@@ -276,5 +276,87 @@ namespace Games.Tests.Flow
 				Assert.True(inBox || fromList && inSphere, point.vector3Value.ToString());
 			}
 		}
+
+		/// <summary>
+		/// One object with a collider of each shape: each set action takes its shape's property
+		/// from a value field or a variable, and each get action reads it back by the shape.
+		/// </summary>
+		[Fact]
+		public void ColliderPropertiesAreSetAndReadBackByShape()
+		{
+			New();
+			GameObject go = new GameObject("Shapes");
+			Rigidbody body = go.AddComponent<Rigidbody>();
+			BoxCollider box = go.AddComponent<BoxCollider>();
+			SphereCollider sphere = go.AddComponent<SphereCollider>();
+			CapsuleCollider capsule = go.AddComponent<CapsuleCollider>();
+			MeshCollider mesh = go.AddComponent<MeshCollider>();
+			PhysicMaterial ice = new PhysicMaterial { name = "Ice" };
+			Variable axis = Var(go, "Axis", DataType.Enum, Axis.Z);
+			Variable size = Var(go, "Size", DataType.Vector3);
+			Variable radius = Var(go, "Radius", DataType.Float);
+			Variable direction = Var(go, "Direction", DataType.Enum);
+			Variable trigger = Var(go, "Trigger", DataType.Toggle);
+			Variable material = Var(go, "Material", DataType.Object);
+			Variable attached = Var(go, "Attached", DataType.Object);
+			go.AddComponent<OnStart>();
+			Add<SetColliderProperty>(go, "_boxProperty", SetColliderProperty.BoxColliderProperty.Size, "_vector3Value", new Vector3(1, 2, 3));
+			Add<SetColliderProperty>(go, "_target", sphere, "_sphereProperty", SetColliderProperty.SphereColliderProperty.Radius, "_floatValue", 2f);
+			Add<SetColliderProperty>(go, "_target", capsule, "_capsuleProperty", SetColliderProperty.CapsuleColliderProperty.Direction, "_valueVar", axis);
+			Add<SetColliderProperty>(go, "_target", mesh, "_meshProperty", SetColliderProperty.MeshColliderProperty.IsTrigger, "_boolValue", true);
+			Add<SetColliderProperty>(go, "_target", mesh, "_meshProperty", SetColliderProperty.MeshColliderProperty.SharedMaterial, "_materialValue", ice);
+			Add<GetColliderProperty>(go, "_boxProperty", GetColliderProperty.BoxColliderProperty.Size, "_output", size);
+			Add<GetColliderProperty>(go, "_source", sphere, "_sphereProperty", GetColliderProperty.SphereColliderProperty.Radius, "_output", radius);
+			Add<GetColliderProperty>(go, "_source", capsule, "_capsuleProperty", GetColliderProperty.CapsuleColliderProperty.Direction, "_output", direction);
+			Add<GetColliderProperty>(go, "_source", mesh, "_meshProperty", GetColliderProperty.MeshColliderProperty.IsTrigger, "_output", trigger);
+			Add<GetColliderProperty>(go, "_source", mesh, "_meshProperty", GetColliderProperty.MeshColliderProperty.SharedMaterial, "_output", material);
+			Add<GetColliderProperty>(go, "_source", capsule, "_capsuleProperty", GetColliderProperty.CapsuleColliderProperty.AttachedRigidbody, "_output", attached);
+
+			Play();
+			Assert.Equal(new Vector3(1, 2, 3), size.vector3Value);
+			Assert.Equal(2f, radius.floatValue);
+			Assert.Equal(2, capsule.direction);
+			Assert.Equal(Axis.Z, direction.enumValue);
+			Assert.True(mesh.isTrigger && trigger.boolValue);
+			Assert.False(box.isTrigger);
+			Assert.Same(ice, material.objectValue);
+			Assert.Same(body, attached.objectValue);
+		}
+
+		/// <summary>
+		/// The physics settings and a body's velocity are set, the body named by a variable holding
+		/// its GameObject, and its properties read back.
+		/// </summary>
+		[Fact]
+		public void VelocityAndPhysicsSettingsAreSetAndTheBodyReadBack()
+		{
+			New();
+			GameObject ball = new GameObject("Ball");
+			ball.transform.rotation = Quaternion.Euler(0, -90, 0);
+			Rigidbody body = ball.AddComponent<Rigidbody>();
+			body.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+			GameObject game = new GameObject("Game");
+			Variable target = Var(game, "Target", DataType.Object, ball);
+			Variable velocity = Var(game, "Velocity", DataType.Vector3, new Vector3(1, 2, 3));
+			Variable iterations = Var(game, "Iterations", DataType.Integer, 10);
+			Variable read = Var(game, "Read", DataType.Vector3);
+			Variable rotation = Var(game, "Rotation", DataType.Vector3);
+			Variable frozen = Var(game, "Frozen", DataType.Boolean);
+			game.AddComponent<OnStart>();
+			Add<SetPhysicsProperty>(game, "_vector3Value", new Vector3(0, -2, 0));
+			Add<SetPhysicsProperty>(game, "_property", SetPhysicsProperty.Property.SolverIterationCount, "_valueVar", iterations);
+			Add<SetVelocity>(game, "_targetVar", target, "_velocityVar", velocity);
+			Add<GetRigidbodyProperty>(game, "_sourceVar", target, "_property", GetRigidbodyProperty.Property.Velocity, "_output", read);
+			Add<GetRigidbodyProperty>(game, "_sourceVar", target, "_property", GetRigidbodyProperty.Property.Rotation, "_output", rotation);
+			Add<GetRigidbodyProperty>(game, "_sourceVar", target, "_property", GetRigidbodyProperty.Property.FreezeRotation, "_output", frozen);
+
+			Play();
+			Assert.Equal(new Vector3(0, -2, 0), Physics.gravity);
+			Assert.Equal(10, Physics.solverIterationCount);
+			Assert.Equal(new Vector3(1, 2, 3), body.velocity);
+			Assert.Equal(new Vector3(1, 2, 3), read.vector3Value);
+			Near(new Vector3(0, 270, 0), rotation.vector3Value);
+			Assert.True(frozen.boolValue);
+		}
 	}
 }
