@@ -78,7 +78,7 @@ namespace GameFlow
 			if(gameObject.GetComponent<Camera>() != null)
 				return typeof(OnLateUpdate);
 
-			return typeof(OnStart);
+			return typeof(OnUpdate);
 		}
 	}
 }
