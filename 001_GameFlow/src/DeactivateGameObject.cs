@@ -3,7 +3,7 @@ using UnityEngine;
 namespace GameFlow
 {
 	[Help("en", "Deactivates the specified @UnityManual{GameObject}.")]
-	[Help("es", "Activa el @UnityManual{GameObject} especificado.")]
+	[Help("es", "Desactiva el @UnityManual{GameObject} especificado.")]
 	[AddComponentMenu("GameFlow/Actions/Deactivate GameObject")]
 	
 	public class DeactivateGameObject : Action, IExecutableInEditor

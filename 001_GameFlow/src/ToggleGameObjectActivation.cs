@@ -24,6 +24,13 @@ namespace GameFlow
 		}
 		
 		
+		// Objects that start inactive are registered with OnActivate before one is toggled on.
+		public override void Setup()
+		{
+			OnActivate.RegisterAllInactiveAsListeners();
+		}
+		
+		
 		// Execute the action.
 		public override void Execute()
 		{
