@@ -17,9 +17,9 @@ namespace Games.Tests.Radar
 			Assert.Equal(new Rect(924, 668, 100, 100), screen.ToLowerRight(100, 100));
 			Assert.Equal(new Rect(5, 676, 100, 100), screen.ToLowerLeft(100, 100, 5, 8));
 			Assert.Equal(new Rect(462, 0, 100, 100), screen.ToCenterTop(100, 100));
-			// The middle-left and middle-right helpers ignore the rect's x and the x padding.
-			Assert.Equal(new Rect(0, 334, 100, 100), new Rect(50, 0, 1024, 768).ToCenterLeft(100, 100, 7));
-			Assert.Equal(new Rect(924, 334, 100, 100), new Rect(50, 0, 1024, 768).ToCenterRight(100, 100, 7));
+			// The middle-left and middle-right helpers keep the rect's origin and add the padding.
+			Assert.Equal(new Rect(55, 147, 100, 60), new Rect(50, 20, 400, 300).ToCenterLeft(100, 60, 5, 7));
+			Assert.Equal(new Rect(355, 147, 100, 60), new Rect(50, 20, 400, 300).ToCenterRight(100, 60, 5, 7));
 		}
 
 		[Fact]

@@ -104,6 +104,13 @@ namespace Games.Tests.Radar
 			Assert.Equal(spot, Drawn("pickup").Single().rect);
 			Assert.Empty(Drawn("enemy"));
 			Assert.Equal(spot.position, radar._RadarBlips[0].HoldingPosition[0]);
+
+			// A second object of the tag appears in range: the first blip keeps its pinned spot.
+			Tagged("Pickup 2", "Pickup", new Vector3(10, 0, 20));
+			Frames(1);
+			Frames(1);
+			Assert.Equal(2, Drawn("pickup").Length);
+			Assert.Contains(spot, Drawn("pickup").Select(c => c.rect));
 		}
 
 		[Fact]

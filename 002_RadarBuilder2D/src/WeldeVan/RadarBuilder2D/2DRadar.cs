@@ -309,11 +309,10 @@ namespace WeldeVan.RadarBuilder2D
                     {
                     }
                     // Resized after drawing, so when the tagged object count changes, the arrays
-                    // fit only from the next pass, and all stored positions are cleared.
+                    // fit only from the next pass; the stored positions are kept.
                     if (go.Count() != _RadarBlips.ElementAt(TupleBlips.Index).HoldingPosition.Length)
                     {
-                        _RadarBlips.ElementAt(TupleBlips.Index).HoldingPosition
-                            = new Vector2[go.Length];
+                        Array.Resize(ref _RadarBlips.ElementAt(TupleBlips.Index).HoldingPosition, go.Length);
                     }
                 }
                 #endregion
@@ -512,8 +511,7 @@ namespace WeldeVan.RadarBuilder2D
         public static Rect ToCenterLeft(this Rect rect, float width = 0, float height = 0, float xPadding = 0, float yPadding = 0)
         {
             var result = rect;
-            // Unlike the other helpers, x is always 0 and ignores rect.x and xPadding.
-            result.position = new Vector2(0, rect.y + rect.height / 2 - height / 2 + yPadding);
+            result.position = new Vector2(rect.x + xPadding, rect.y + rect.height / 2 - height / 2 + yPadding);
             result.width = width;
             result.height = height;
             return result;
@@ -522,8 +520,7 @@ namespace WeldeVan.RadarBuilder2D
         public static Rect ToCenterRight(this Rect rect, float width = 0, float height = 0, float xPadding = 0, float yPadding = 0)
         {
             var result = rect;
-            // x uses rect.width alone, ignoring rect.x and xPadding.
-            result.position = new Vector2(rect.width - width, rect.y + rect.height / 2 - height / 2 + yPadding);
+            result.position = new Vector2(rect.x + rect.width - width + xPadding, rect.y + rect.height / 2 - height / 2 + yPadding);
             result.width = width;
             result.height = height;
             return result;
