@@ -41,9 +41,7 @@ namespace GameFlow
 
 		void Awake()
 		{
-			// && binds tighter than ||, so a controller disabled in the Inspector becomes enabled
-			// again whenever _deactivateEnabled is true.
-			enabled = enabled && _activateEnabled || _deactivateEnabled;
+			enabled = enabled && (_activateEnabled || _deactivateEnabled);
 		}
 
 		#endregion Messages

@@ -46,9 +46,7 @@ namespace GameFlow
 
 		void Awake()
 		{
-			// && binds before ||, so any focus, pause or quit flag being true forces the component
-			// on.
-			enabled = enabled && _applicationInitEnabled || _applicationFocusEnabled || _applicationPauseEnabled || _applicationQuitEnabled;
+			enabled = enabled && (_applicationInitEnabled || _applicationFocusEnabled || _applicationPauseEnabled || _applicationQuitEnabled);
 		}
 
 		#endregion Messages
@@ -76,16 +74,16 @@ namespace GameFlow
 
 		void OnApplicationPause(bool pauseStatus)
 		{
-			if (enabled && _applicationPauseEnabled)
+			if (enabled)
 			{
 				// The first unpause before init raises ApplicationInit instead of
-				// ApplicationPause, so that unpause never sends a pause event; init only comes
-				// from here, so it also needs _applicationPauseEnabled.
+				// ApplicationPause, so that unpause never sends a pause event.
 				if (!pauseStatus && !_initialized)
 				{
-					FireApplicationInit();
+					if (_applicationInitEnabled) FireApplicationInit();
+					_initialized = true;
 				}
-				else
+				else if (_applicationPauseEnabled)
 				{
 					ApplicationPauseEvent e = new ApplicationPauseEvent(pauseStatus);
 					e.DispatchToAll();

@@ -53,12 +53,8 @@ namespace GameFlow
         public static EventController[] GetControllersInHierarchyOf(Type controllerType, GameObject gameObject, CreateControllerDelegate CreateEventController = null){
             List<EventController> controllers = new List<EventController>();
             
-            // The search starts from the parent, so siblings and the parent are included, not just
-            // the descendants.
-            GameObject parent = gameObject.GetParent();
-            
             // Passing true includes inactive children.
-            Transform[] transforms = (parent != null ? parent : gameObject).GetComponentsInChildren<Transform>(true);
+            Transform[] transforms = gameObject.GetComponentsInChildren<Transform>(true);
             
             foreach(Transform transform in transforms){        
                 EventController controller = GetControllerInGameObject(controllerType, transform.gameObject, CreateEventController);

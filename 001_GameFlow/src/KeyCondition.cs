@@ -39,11 +39,9 @@ namespace GameFlow {
         return false;
       }
       switch(_comparison) {
-      // IsDown excludes the first frame of the press, which only IsJustDown reports.
-      case Comparison.IsDown: return key.isDown && !key.justDown;
+      case Comparison.IsDown: return key.isDown;
       case Comparison.IsJustDown: return key.isDown && key.justDown;
-      // IsUp likewise excludes the release frame, which only IsJustUp reports.
-      case Comparison.IsUp: return !key.isDown && !key.justUp;
+      case Comparison.IsUp: return !key.isDown;
       case Comparison.IsJustUp: return !key.isDown && key.justUp;
       }
       return false;

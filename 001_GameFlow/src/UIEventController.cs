@@ -199,16 +199,20 @@ namespace GameFlow
 			}
 		}
 
-		/// <summary>
-		/// Only click listeners are removed here; registrations for other event types stay in their
-		/// lists.
-		/// </summary>
 		public override void RemoveListener(IEventListener listener, Type eventType)
 		{
 			if (eventType == typeof(ClickEvent))
 			{
 				onClickListeners.Remove(listener);
 			}
+			else if (eventType == typeof(PointerDownEvent)) { onPointerDownListeners.Remove(listener); }
+			else if (eventType == typeof(PointerEnterEvent)) { onPointerEnterListeners.Remove(listener); }
+			else if (eventType == typeof(PointerExitEvent)) { onPointerExitListeners.Remove(listener); }
+			else if (eventType == typeof(PointerUpEvent)) { onPointerUpListeners.Remove(listener); }
+			else if (eventType == typeof(ValueChangeEvent)) { onValueChangeListeners.Remove(listener); }
+			else if (eventType == typeof(EndEditEvent)) { onEndEditListeners.Remove(listener); }
+			else if (eventType == typeof(SelectEvent)) { onSelectListeners.Remove(listener); }
+			else if (eventType == typeof(DeselectEvent)) { onDeselectListeners.Remove(listener); }
 		}
 
 		/// <summary>

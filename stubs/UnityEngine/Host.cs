@@ -45,7 +45,10 @@ namespace UnityEngine
 			SceneCleared?.Invoke();
 		}
 
-		/// <summary>Enters play mode: Awake and OnEnable on every component of the active objects.</summary>
+		/// <summary>
+		/// Enters play mode: Awake and OnEnable on every component of the active objects, then
+		/// OnApplicationPause(false), as the engine sends it when the player starts.
+		/// </summary>
 		public static void EnterPlayMode()
 		{
 			Application.isPlaying = true;
@@ -53,6 +56,7 @@ namespace UnityEngine
 			{
 				if (go.activeInHierarchy) Activate(go);
 			}
+			SendMessage(AllGameObjects(), "OnApplicationPause", false, SendMessageOptions.DontRequireReceiver);
 		}
 
 		/// <summary>
@@ -368,12 +372,15 @@ namespace UnityEngine
 			return value;
 		}
 
-		/// <summary>Calls the message on each behaviour of the objects; with RequireReceiver, says so when nobody has it.</summary>
+		/// <summary>
+		/// Calls the message on each behaviour of the objects active in the hierarchy; with
+		/// RequireReceiver, says so when nobody has it.
+		/// </summary>
 		internal static void SendMessage(IEnumerable<GameObject> targets, string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
 			object[] args = value == null ? new object[0] : new[] { value };
-			foreach (GameObject go in targets.ToList())
+			foreach (GameObject go in targets.Where(g => g.activeInHierarchy).ToList())
 			{
 				foreach (MonoBehaviour b in go.m_Components.OfType<MonoBehaviour>().ToList())
 				{

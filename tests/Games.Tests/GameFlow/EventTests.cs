@@ -224,11 +224,11 @@ namespace Games.Tests.Flow
 			Variable focuses = Counted(app, typeof(OnApplicationFocus));
 			Variable quits = Counted(app, typeof(OnApplicationQuit));
 
+			// Entering play mode sends the first unpause, which runs the init.
 			Play();
+			Assert.Equal((1, 0), (inits.intValue, pauses.intValue));
 			GameObject control = Plugin.controlGameObject;
 			control.SendMessage("OnApplicationFocus", false);
-			control.SendMessage("OnApplicationPause", false);
-			Assert.Equal((1, 0), (inits.intValue, pauses.intValue));
 			control.SendMessage("OnApplicationPause", true);
 			control.SendMessage("OnApplicationQuit");
 			Assert.Equal((1, 1, 1, 1), (inits.intValue, pauses.intValue, focuses.intValue, quits.intValue));
@@ -329,6 +329,54 @@ namespace Games.Tests.Flow
 				return runs.intValue - before;
 			}).ToArray();
 			Assert.Equal(new[] { target, child, listed }, seen);
+		}
+
+		[Fact]
+		public void ControllersKeepTheirSwitchesTheirRangeAndTheirRemovals()
+		{
+			// A controller switched off in the inspector stays off in play mode.
+			New();
+			ActivationController activation = new GameObject("Door").AddComponent<ActivationController>();
+			ApplicationEventController application = new GameObject("App").AddComponent<ApplicationEventController>();
+			activation.enabled = application.enabled = false;
+			Play();
+			Assert.False(activation.enabled || application.enabled);
+
+			// Init and pause each follow their own flag.
+			foreach ((bool init, bool pause, int inits, int pauses) in new[] { (false, true, 0, 2), (true, false, 1, 0) })
+			{
+				New();
+				Set(Plugin.controlGameObject.AddComponent<ApplicationEventController>(), "_applicationInitEnabled", init, "_applicationPauseEnabled", pause);
+				GameObject app = new GameObject("App");
+				Variable initRuns = Counted(app, typeof(OnApplicationInit));
+				Variable pauseRuns = Counted(app, typeof(OnApplicationPause));
+				Play();
+				Plugin.controlGameObject.SendMessage("OnApplicationPause", true);
+				Plugin.controlGameObject.SendMessage("OnApplicationPause", false);
+				Assert.Equal((inits, pauses), (initRuns.intValue, pauseRuns.intValue));
+			}
+
+			// Listening to Child's hierarchy hears neither its parent nor its sibling.
+			New();
+			GameObject level = WithCollider("Level");
+			GameObject child = WithCollider("Child");
+			GameObject enemy = WithCollider("Enemy");
+			child.transform.SetParent(level.transform);
+			enemy.transform.SetParent(level.transform);
+			Variable runs = Counted(new GameObject("Listener"), typeof(OnMouseDown), "_listeningRange", EventListeningRange.GameObjectHierarchy, "_listeningTarget", child);
+			Play();
+			foreach (GameObject go in new[] { level, enemy, child }) go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+			Assert.Equal(1, runs.intValue);
+
+			// An On Pointer Enter program taken off its controller hears nothing more.
+			New();
+			GameObject button = new GameObject("Button");
+			button.AddComponent<Button>();
+			runs = Counted(button, typeof(OnPointerEnter));
+			Play();
+			EventController.RemoveListenerFrom(button.GetComponent<OnPointerEnter>(), typeof(PointerEnterEvent), button.GetComponent<UIEventController>());
+			Raise<IPointerEnterHandler>(button, h => h.OnPointerEnter(new PointerEventData()));
+			Assert.Equal(0, runs.intValue);
 		}
 
 		[Theory]

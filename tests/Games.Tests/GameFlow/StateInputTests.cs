@@ -60,9 +60,9 @@ namespace Games.Tests.Flow
 
 		[Theory]
 		[InlineData(KeyCondition.Comparison.IsJustDown, "1111")]
-		[InlineData(KeyCondition.Comparison.IsDown, "0111")]
+		[InlineData(KeyCondition.Comparison.IsDown, "1222")]
 		[InlineData(KeyCondition.Comparison.IsJustUp, "0011")]
-		[InlineData(KeyCondition.Comparison.IsUp, "0001")]
+		[InlineData(KeyCondition.Comparison.IsUp, "0012")]
 		public void KeyEdgesLastOneFrame(KeyCondition.Comparison comparison, string counts)
 		{
 			New();
