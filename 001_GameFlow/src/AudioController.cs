@@ -279,9 +279,10 @@ namespace GameFlow {
 				EnableFading(fading);
 			} else {
 				_mainMusic = null;
-				// Without fading, every other music source is stopped at once. _mainMusic is
-				// nulled first, so none is exempt.
+				// Without fading, every other music source is stopped at once and any fade ends.
+				// _mainMusic is nulled first, so none is exempt.
 				StopMusicSources();
+				_fadingEnabled = false;
 				source.volume = ClampVolume(volume);
 			}
 			source.Play();

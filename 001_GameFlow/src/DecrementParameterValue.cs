@@ -4,7 +4,7 @@ namespace GameFlow
 {
 	[Help("en", "Decrements the numeric value of the specified @GameFlow{Parameter}.")]
 	[Help("es", "Decrementa el valor numérico del @GameFlow{Parameter} especificado.")]
-	[AddComponentMenu("GameFlow/Actions/Decrement Variable Value")]
+	[AddComponentMenu("GameFlow/Actions/Decrement Parameter Value")]
 
 	public class DecrementParameterValue : ParameterAction
 	{

@@ -131,7 +131,7 @@ namespace GameFlow
 			{
 				if (_lastTarget != null)
 				{
-					if (!_lastTarget.GetType().IsAssignableFrom(target.GetType()))
+					if (target == null || !_lastTarget.GetType().IsAssignableFrom(target.GetType()))
 					{
 						return;
 					}

@@ -77,8 +77,9 @@ namespace GameFlow {
                 return;
             }
             switch(_property) {
-                // Selecting Border or ScreenRect leaves the component unchanged.
+                // ScreenRect can't be set, so selecting it leaves the component unchanged.
                 case Property.Border:
+                    component.border = _borderValue;
                     break;
                 case Property.Color:
                     component.color = VariableExt.GetValue(_valueVar, _colorValue);

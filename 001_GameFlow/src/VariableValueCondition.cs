@@ -121,21 +121,20 @@ namespace GameFlow
 				case DataType.String:
 					{
 						string value = _valueVar.GetValue(_stringValue);
+						// The ordering and substring tests honour _caseSensitive as equality does.
+						System.StringComparison rule = _caseSensitive ? System.StringComparison.CurrentCulture : System.StringComparison.CurrentCultureIgnoreCase;
 						switch (_stringComparison)
 						{
-							// Only equality honours _caseSensitive; the ordering and substring
-							// tests below always use the default culture-sensitive, case-sensitive
-							// rules.
 							case StringComparison.IsEqualTo: return string.Equals(v.stringValue, value, _caseSensitive ? System.StringComparison.CurrentCulture : System.StringComparison.CurrentCultureIgnoreCase);
 							case StringComparison.IsNotEqualTo: return !string.Equals(v.stringValue, value, _caseSensitive ? System.StringComparison.CurrentCulture : System.StringComparison.CurrentCultureIgnoreCase);
-							// CompareTo orders by culture, so "apple" < "banana" is true here.
-							case StringComparison.IsGreaterThan: return v.stringValue.CompareTo(value) > 0;
-							case StringComparison.IsGreaterThanOrEqualTo: return v.stringValue.CompareTo(value) >= 0;
-							case StringComparison.IsLessThan: return v.stringValue.CompareTo(value) < 0;
-							case StringComparison.IsLessThanOrEqualTo: return v.stringValue.CompareTo(value) <= 0;
-							case StringComparison.Contains: return v.stringValue.Contains(value);
-							case StringComparison.StartsWith: return v.stringValue.StartsWith(value);
-							case StringComparison.EndsWith: return v.stringValue.EndsWith(value);
+							// The ordering is the culture's, so "apple" < "banana" is true here.
+							case StringComparison.IsGreaterThan: return string.Compare(v.stringValue, value, rule) > 0;
+							case StringComparison.IsGreaterThanOrEqualTo: return string.Compare(v.stringValue, value, rule) >= 0;
+							case StringComparison.IsLessThan: return string.Compare(v.stringValue, value, rule) < 0;
+							case StringComparison.IsLessThanOrEqualTo: return string.Compare(v.stringValue, value, rule) <= 0;
+							case StringComparison.Contains: return v.stringValue.IndexOf(value, rule) >= 0;
+							case StringComparison.StartsWith: return v.stringValue.StartsWith(value, rule);
+							case StringComparison.EndsWith: return v.stringValue.EndsWith(value, rule);
 						}
 						break;
 					}

@@ -23,8 +23,8 @@ namespace GameFlow
 		
 		public override bool Finished()
 		{
-			// Without a timer this never finishes, so the action waits indefinitely.
-			return timer != null && timer.expired;
+			// Without a timer there is nothing to wait on, so the action finishes at once.
+			return timer == null || timer.expired;
 		}
 
 	}

@@ -1,3 +1,4 @@
+using System.Linq;
 using GameFlow;
 using UnityEngine;
 using Xunit;
@@ -165,6 +166,76 @@ namespace Games.Tests.Flow
 
 			Play();
 			Assert.Equal(reached, string.Join(" ", log));
+		}
+
+		[Fact]
+		public void EmptyTargetsCaseRulesBordersMusicMenusAndInactiveObjects()
+		{
+			New();
+			// An emptied Invoke Method target does nothing, and a Wait For Timer without a timer
+			// waits on nothing: the program goes on.
+			GameObject go = new GameObject("Calculator");
+			Variable target = Var(go, "Target", DataType.Object, go.AddComponent<Doubler>());
+			Variable input = Var(go, "Input", DataType.Float, 21f);
+			Variable output = Var(go, "Output", DataType.Float, 0f);
+			Variable runs = Var(go, "Runs", DataType.Integer, 0);
+			go.AddComponent<OnUpdate>();
+			InvokeMethod invoke = Add<InvokeMethod>(go, "_targetVar", target, "_methodName", "Twice ( Single )", "_output", output);
+			Host.SetField(invoke, "_parameters", new System.Collections.Generic.List<Variable> { input });
+			go.AddComponent<WaitForTimer>();
+			Add<IncrementVariableValue>(go, "_variable", runs);
+
+			// Without case sensitivity, the substring tests ignore case too.
+			Variable greeting = Var(new GameObject("Greeting"), "Greeting", DataType.String, "Hello World");
+			Variable starts = Check<VariableValueCondition>("_variable", greeting, "_stringComparison", VariableValueCondition.StringComparison.StartsWith, "_stringValue", "hello", "_caseSensitive", false);
+
+			// Set GUITexture Property writes the border.
+			GameObject logo = new GameObject("Logo");
+			GUITexture texture = logo.AddComponent<GUITexture>();
+			RectOffset border = new RectOffset { left = 4 };
+			logo.AddComponent<OnStart>();
+			Add<SetGUITextureProperty>(logo, "_property", SetGUITextureProperty.Property.Border, "_borderValue", border);
+
+			// Messages reach no inactive object, sent to it or broadcast through it.
+			GameObject tank = new GameObject("Tank");
+			GameObject turret = new GameObject("Turret");
+			turret.transform.SetParent(tank.transform);
+			System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+			tank.AddComponent<Receiver>().log = log;
+			turret.AddComponent<Receiver>().log = log;
+			turret.SetActive(false);
+			GameObject commander = new GameObject("Commander");
+			commander.AddComponent<OnStart>();
+			Add<SendMessage>(commander, "_target", turret, "_method", "Hit");
+			Add<SendMessage>(commander, "_target", tank, "_method", "Hit", "_broadcasting", SendMessage.Broadcasting.Children);
+
+			// Play Music without fading, during another's fade, ends the fade.
+			AudioClip a = new AudioClip("A"), b = new AudioClip("B");
+			GameObject fade = new GameObject("Fade");
+			Program playA = fade.AddComponent<Program>();
+			Add<PlayMusic>(fade, "_audioClip", a, "_fading", 0.1f);
+			GameObject cut = new GameObject("Cut");
+			Program playB = cut.AddComponent<Program>();
+			Add<PlayMusic>(cut, "_audioClip", b, "_volume", 0.5f);
+
+			Play();
+			target.objectValue = null;
+			playA.Execute();
+			Host.Frame();
+			playB.Execute();
+			Host.Frames(8);
+			Assert.Equal((42f, 10), (output.floatValue, runs.intValue));
+			Assert.True(starts.boolValue);
+			Assert.Same(border, texture.border);
+			Assert.Equal("Tank", string.Join(" ", log));
+			AudioSource music = Plugin.controlGameObject.GetComponents<AudioSource>().Single(s => s.clip == b);
+			Assert.True(music.isPlaying);
+			Assert.Equal(0.5f, music.volume);
+
+			// Each component has a menu entry of its own.
+			string[] menus = typeof(Program).Assembly.GetTypes().SelectMany(t => t.GetCustomAttributesData())
+				.Where(d => d.AttributeType == typeof(AddComponentMenu)).Select(d => (string)d.ConstructorArguments[0].Value).ToArray();
+			Assert.Equal(menus.Length, menus.Distinct().Count());
 		}
 
 		private class Receiver : MonoBehaviour
