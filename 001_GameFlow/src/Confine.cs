@@ -47,15 +47,15 @@ namespace GameFlow
 			{
 				Bounds b = new Bounds(fenceBounds.center, fenceBounds.size);
 				b.Encapsulate(bounds.max);
-				// d is taken over all axes at once; axes already inside contribute zero.
-				Vector3 d = b.size - fenceBounds.size;
+				// d is the overshoot past the max side, per axis; axes already inside contribute zero.
+				Vector3 d = b.max - fenceBounds.max;
 				transform.position -= d;
 			}
 			if(!fenceBounds.Contains(bounds.min))
 			{
 				Bounds b = new Bounds(fenceBounds.center, fenceBounds.size);
 				b.Encapsulate(bounds.min);
-				Vector3 d = b.size - fenceBounds.size;
+				Vector3 d = fenceBounds.min - b.min;
 				transform.position += d;
 			}
 		}

@@ -72,6 +72,7 @@ namespace GameFlow
 
 		protected override void OnReset ()
 		{
+			base.OnReset();
 			_follower = gameObject.transform;
 		}
 

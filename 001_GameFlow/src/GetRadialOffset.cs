@@ -69,12 +69,10 @@ namespace GameFlow
                 case Axis.Z :    _offset = new Vector3(angle_x, angle_y, 0); break;    		
             }
 
-            // The center position is added before the Self conversion, so in Self space
-            // TransformPoint also scales, rotates and moves that world position.
-            _offset += center.position;
-            
             if (space == Space.Self)
                 _offset = _center.TransformPoint(_offset);
+            else
+                _offset += center.position;
 
             // Store the result.
             _output.SetValue(_offset);

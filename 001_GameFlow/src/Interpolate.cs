@@ -311,23 +311,29 @@ namespace GameFlow
 		public override void Step()
 		{
 			float elapsed = timer.elapsedTimeDelta;
-			if (_t1 == null || _t2 == null)
+			if (_t1 == null || (_t2 == null && ((interpolatePosition && positionTargetType == TargetType.Transform) ||
+				(interpolateRotation && rotationTargetType == TargetType.Transform) || (interpolateScale && scaleTargetType == TargetType.Transform))))
 			{
 				_finished = true;
 				return;
 			}
+			// In Self space the start values are local, so a target transform is read in the parent's space.
+			Transform parent = (space == Space.Self) ? _t1.parent : null;
 			if (interpolatePosition)
 			{
-				_t1.position = MathUtils.Ease(startPosition, _t2.position, elapsed, easingType);
+				Vector3 endPosition = (positionTargetType == TargetType.Vector3) ? toPosition : (parent != null ? parent.InverseTransformPoint(_t2.position) : _t2.position);
+				Vector3 position = MathUtils.Ease(startPosition, endPosition, elapsed, easingType);
+				if (space == Space.Self) _t1.localPosition = position; else _t1.position = position;
 			}
 			if (interpolateRotation)
 			{
-				var endRotation = MathUtils.ShortestRotation(startRotation, _t2.eulerAngles);
-				_t1.eulerAngles = MathUtils.Ease(startRotation, endRotation, elapsed, easingType);
+				var endRotation = (rotationTargetType == TargetType.Vector3) ? toRotation : MathUtils.ShortestRotation(startRotation, parent != null ? (Quaternion.Inverse(parent.rotation) * _t2.rotation).eulerAngles : _t2.eulerAngles);
+				Vector3 rotation = MathUtils.Ease(startRotation, endRotation, elapsed, easingType);
+				if (space == Space.Self) _t1.localEulerAngles = rotation; else _t1.eulerAngles = rotation;
 			}
 			if (interpolateScale)
 			{
-				_t1.localScale = MathUtils.Ease(startScale, _t2.localScale, elapsed, easingType);
+				_t1.localScale = MathUtils.Ease(startScale, (scaleTargetType == TargetType.Vector3) ? toScale : _t2.localScale, elapsed, easingType);
 			}
 		}
 	

@@ -65,6 +65,7 @@ namespace GameFlow
 
 		protected override void OnReset()
 		{
+			base.OnReset();
 			_target = gameObject;
 		}
 

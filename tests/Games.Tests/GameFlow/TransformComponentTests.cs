@@ -216,6 +216,68 @@ namespace Games.Tests.Flow
 			Near(camera.ScreenToWorldPoint(new Vector3(896, 384, 10)), marker.transform.position);
 		}
 
+		// Added in the editor, Follow Path takes 10 s and Interpolate Color 1 s. Interpolate eases to a
+		// Vector3, and in Self space keeps the child's local values. Confine pushes a ball wholly outside
+		// back by its overshoot; the radial offset in Self space goes through the centre alone.
+		[Fact]
+		public void DefaultDurationsPlainAndSelfInterpolationConfineAndSelfRadialOffset()
+		{
+			New();
+			GameObject route = new GameObject("Route");
+			List<Transform> points = new List<Transform>();
+			foreach (float x in new[] { 0f, 10f })
+			{
+				GameObject point = new GameObject("Point");
+				point.transform.position = new Vector3(x, 0, 0);
+				points.Add(point.transform);
+			}
+			Path path = Add<Path>(route, "_points", points);
+			GameObject walker = new GameObject("Walker");
+			walker.AddComponent<OnStart>();
+			Add<FollowPath>(walker, "_path", path);
+			GameObject sign = new GameObject("Sign");
+			UnityEngine.UI.Text text = sign.AddComponent<UnityEngine.UI.Text>();
+			text.color = Color.white;
+			sign.AddComponent<OnStart>();
+			Add<InterpolateColor>(sign, "_color", Color.red);
+			GameObject mover = new GameObject("Mover");
+			mover.AddComponent<OnStart>();
+			Add<Interpolate>(mover, "_interpolation", Interpolation.Position, "_positionTargetType", Interpolate.TargetType.Vector3,
+				"_toPosition", new Vector3(10, 0, 0), "_duration", 0.5f, "_easingType", EasingType.Linear);
+			GameObject parent = new GameObject("Parent");
+			parent.transform.position = new Vector3(100, 0, 0);
+			GameObject child = new GameObject("Child");
+			child.transform.SetParent(parent.transform, false);
+			GameObject goal = new GameObject("Goal");
+			goal.transform.position = new Vector3(110, 0, 0);
+			child.AddComponent<OnStart>();
+			Add<Interpolate>(child, "_toTarget", goal.transform, "_space", Space.Self, "_duration", 0.5f, "_easingType", EasingType.Linear);
+			GameObject fence = new GameObject("Fence");
+			fence.AddComponent<BoxCollider>().size = new Vector3(10, 10, 10);
+			GameObject ball = new GameObject("Ball");
+			ball.transform.position = new Vector3(-7, 0, 0);
+			Add<Confine>(ball, "_target", ball.transform, "_fence", fence.GetComponent<BoxCollider>());
+			GameObject center = new GameObject("Center");
+			center.transform.position = new Vector3(1, 2, 3);
+			Variable offset = Var(center, "Offset", DataType.Vector3);
+			center.AddComponent<OnStart>();
+			Add<GetRadialOffset>(center, "_radius", 2f, "_angle", 90f, "_space", Space.Self, "_output", offset);
+
+			Play();
+			Near(new Vector3(100, 0, 0), child.transform.position);
+			Near(new Vector3(-4.5f, 0, 0), ball.transform.position);
+			Near(new Vector3(3, 2, 3), offset.vector3Value);
+			Host.Frames(5); // 0.1 s
+			Near(new Vector3(2, 0, 0), mover.transform.position);
+			Near(new Vector3(102, 0, 0), child.transform.position);
+			Host.Frames(20); // 0.5 s
+			Assert.Equal(0.5f, text.color.g, 3);
+			Near(new Vector3(10, 0, 0), mover.transform.position);
+			Near(new Vector3(110, 0, 0), child.transform.position);
+			Host.Frames(25); // 1 s
+			Near(new Vector3(1, 0, 0), walker.transform.position);
+		}
+
 		// The panel stretches over its canvas (100 x 100) with a margin of 10, moved by (3, 4).
 		[Fact]
 		public void RectTransformPropertiesAreSetAndReadThroughTheFoundComponent()
