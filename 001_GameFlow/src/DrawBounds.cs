@@ -115,6 +115,47 @@ namespace GameFlow
         }
 
         /// <summary>
+        /// Draws the box of the source chosen by targetType, in the selected colour when the engine
+        /// draws the gizmos of the selected object; a missing source draws nothing. A Transform has
+        /// no extent of its own, so its box is the unit cube that its position and scale make.
+        /// </summary>
+        public override void Execute()
+        {
+            Transform t = transform;
+            MeshRenderer m = mesh;
+            Collider c = target;
+            Bounds bounds;
+
+            if (targetType == TargetType.Transform && t != null)
+            {
+                bounds = new Bounds(t.position, t.lossyScale);
+            }
+            else if (targetType == TargetType.Mesh && m != null)
+            {
+                bounds = m.bounds;
+            }
+            else if (targetType == TargetType.Collider && c != null)
+            {
+                bounds = c.bounds;
+            }
+            else
+            {
+                return;
+            }
+
+            Gizmos.color = DrawGizmosProgram.selected ? selectedColor : unselectedColor;
+            Draw(bounds);
+        }
+
+        /// <summary>
+        /// Draws the box as a wire cube.
+        /// </summary>
+        protected virtual void Draw(Bounds bounds)
+        {
+            Gizmos.DrawWireCube(bounds.center, bounds.size);
+        }
+
+        /// <summary>
         /// When reset, all three sources are filled from the owning GameObject; any that are absent
         /// stay null.
         /// </summary>

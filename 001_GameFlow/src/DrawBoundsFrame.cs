@@ -11,5 +11,12 @@ namespace GameFlow
     public class DrawBoundsFrame
         : DrawBounds
     {
+        /// <summary>
+        /// Draws the box's face across x and y, at its center's depth: the frame a 2D view shows.
+        /// </summary>
+        protected override void Draw(Bounds bounds)
+        {
+            Gizmos.DrawWireCube(bounds.center, new Vector3(bounds.size.x, bounds.size.y, 0));
+        }
     }
 }

@@ -37,9 +37,7 @@ namespace GameFlow
         {
             get
             {
-                // Unlike DrawBounds, this uses plain GetValue plus a cast, so a bound value that
-                // is not a Collider yields null.
-                return _colliderVar.GetValue(_collider) as Collider;
+                return (_colliderVar.GetValueAsComponent(_collider, typeof(Collider)) as Collider);
             }
         }
 
@@ -56,6 +54,32 @@ namespace GameFlow
             get
             {
                 return _unselectedColorVar.GetValue(_unselectedColor);
+            }
+        }
+
+        /// <summary>
+        /// Draws the collider in the selected colour when the engine draws the gizmos of the
+        /// selected object: a sphere collider as its sphere, any other as its world box.
+        /// </summary>
+        public override void Execute()
+        {
+            Collider c = target;
+
+            if (c == null)
+            {
+                return;
+            }
+
+            Bounds bounds = c.bounds;
+            Gizmos.color = DrawGizmosProgram.selected ? selectedColor : unselectedColor;
+
+            if (c is SphereCollider)
+            {
+                Gizmos.DrawWireSphere(bounds.center, bounds.size.x / 2);
+            }
+            else
+            {
+                Gizmos.DrawWireCube(bounds.center, bounds.size);
             }
         }
 

@@ -57,6 +57,27 @@ namespace GameFlow
         }
 
         /// <summary>
+        /// Draws the force as a line along its direction, magnitude times scale long, in the
+        /// selected colour when the engine draws the gizmos of the selected object. The anchor
+        /// puts the Force's object at the line's start, middle or end.
+        /// </summary>
+        public override void Execute()
+        {
+            Force f = force;
+
+            if (f == null)
+            {
+                return;
+            }
+
+            Vector3 line = f.direction * (f.magnitude * f.scale);
+            // Start, Middle and End are 0, 1 and 2, so the line starts that many half lines back.
+            Vector3 start = f.transform.position - line * ((int)f.anchor * 0.5f);
+            Gizmos.color = DrawGizmosProgram.selected ? selectedColor : unselectedColor;
+            Gizmos.DrawLine(start, start + line);
+        }
+
+        /// <summary>
         /// When reset, it takes a Force from the owning object, or null if there is none.
         /// </summary>
         protected override void OnReset()

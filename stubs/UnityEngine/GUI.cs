@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine, which is not on these machines: the immediate GUI, textures and
-// sprites. Nothing is drawn: each draw call made during a Repaint event is kept in GUI.drawCalls.
+// Stand-in for the Unity engine, which is not on these machines: the immediate GUI, gizmos, textures
+// and sprites. Nothing is drawn: each draw call made during a Repaint event, and each gizmo, is kept
+// in GUI.drawCalls.
 using System;
 using System.Collections.Generic;
 
@@ -40,7 +41,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			if (detail != null) return source + " " + detail;
+			if (detail != null) return source + " " + detail + " " + color;
 			return string.Format("{0} {1} {2} angle {3:F1} center {4}", source, texture != null ? texture.name : "null", rect, angle, center);
 		}
 	}
@@ -96,6 +97,21 @@ namespace UnityEngine
 	public static class Graphics
 	{
 		public static void DrawTexture(Rect screenRect, Texture texture) { GUI.Record("Graphics.DrawTexture", screenRect, texture); }
+	}
+
+	/// <summary>Each gizmo is kept in GUI.drawCalls with the gizmo colour and its shape and place.</summary>
+	public static class Gizmos
+	{
+		public static Color color { get; set; } = Color.white;
+
+		private static void Record(string source, string detail)
+		{
+			GUI.drawCalls.Add(new DrawCall { source = source, color = color, detail = detail });
+		}
+
+		public static void DrawLine(Vector3 from, Vector3 to) { Record("Gizmos.DrawLine", "from " + from + " to " + to); }
+		public static void DrawWireCube(Vector3 center, Vector3 size) { Record("Gizmos.DrawWireCube", "center " + center + " size " + size); }
+		public static void DrawWireSphere(Vector3 center, float radius) { Record("Gizmos.DrawWireSphere", "center " + center + " radius " + radius.ToString("F1")); }
 	}
 
 	public enum TextureFormat

@@ -14,6 +14,9 @@ namespace UnityEngine
 		/// <summary>How far one frame moves the clock before Time.timeScale is applied.</summary>
 		public static float frameStep = 0.02f;
 
+		/// <summary>The objects that the caller marks selected, as in the editor: they get OnDrawGizmosSelected.</summary>
+		public static readonly List<GameObject> selection = new List<GameObject>();
+
 		private static readonly List<GameObject> s_Objects = new List<GameObject>();
 		private static readonly List<Object> s_DestroyQueue = new List<Object>();
 		private static readonly Dictionary<(Type, string), MethodInfo[]> s_Messages = new Dictionary<(Type, string), MethodInfo[]>();
@@ -41,6 +44,7 @@ namespace UnityEngine
 			Screen.height = 768;
 			GUI.Reset();
 			GUI.drawCalls.Clear();
+			selection.Clear();
 			Debug.clearCount = 0;
 			SceneCleared?.Invoke();
 		}
@@ -56,8 +60,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: Start, Update, LateUpdate, OnGUI (Layout, then Repaint), OnDrawGizmos (as the
-		/// editor's scene view does), then the destructions.
+		/// One frame: Start, Update, LateUpdate, OnGUI (Layout, then Repaint), OnDrawGizmos and, on
+		/// the selected objects, OnDrawGizmosSelected (as the editor's scene view does), then the
+		/// destructions.
 		/// </summary>
 		public static void Frame()
 		{
@@ -91,6 +96,10 @@ namespace UnityEngine
 			foreach (Behaviour b in Running())
 			{
 				if (IsRunning(b)) Call(b, "OnDrawGizmos");
+			}
+			foreach (Behaviour b in Running())
+			{
+				if (IsRunning(b) && selection.Contains(b.gameObject)) Call(b, "OnDrawGizmosSelected");
 			}
 			foreach (Object o in s_DestroyQueue.ToList()) DestroyNow(o);
 			s_DestroyQueue.Clear();

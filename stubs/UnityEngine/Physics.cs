@@ -242,15 +242,6 @@ namespace UnityEngine
 			return Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
 		}
 
-		internal IEnumerable<Vector3> BoxCorners(Vector3 center, Vector3 size)
-		{
-			Vector3 h = size * 0.5f;
-			for (int i = 0; i < 8; i++)
-			{
-				yield return transform.TransformPoint(center + new Vector3((i & 1) == 0 ? -h.x : h.x, (i & 2) == 0 ? -h.y : h.y, (i & 4) == 0 ? -h.z : h.z));
-			}
-		}
-
 		/// <summary>
 		/// Casts the ray against this collider only. A ray starting inside the collider doesn't hit
 		/// it; a disabled collider, or one on an inactive object, is never hit.
@@ -285,7 +276,7 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 
-		internal override IEnumerable<Vector3> Corners() { return BoxCorners(center, size); }
+		internal override IEnumerable<Vector3> Corners() { return transform.BoxCorners(center, size); }
 
 		internal override float Volume()
 		{
@@ -394,7 +385,7 @@ namespace UnityEngine
 			return s;
 		}
 
-		internal override IEnumerable<Vector3> Corners() { return BoxCorners(center, LocalSize()); }
+		internal override IEnumerable<Vector3> Corners() { return transform.BoxCorners(center, LocalSize()); }
 
 		internal override float Volume()
 		{
@@ -411,7 +402,7 @@ namespace UnityEngine
 
 		internal override IEnumerable<Vector3> Corners()
 		{
-			return sharedMesh != null ? BoxCorners(sharedMesh.m_Bounds.center, sharedMesh.m_Bounds.size) : base.Corners();
+			return sharedMesh != null ? transform.BoxCorners(sharedMesh.m_Bounds.center, sharedMesh.m_Bounds.size) : base.Corners();
 		}
 	}
 

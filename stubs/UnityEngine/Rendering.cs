@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, which is not on these machines: cameras, renderers, materials,
 // render settings and primitives. Nothing is rendered: these keep the values the code sets; the
-// camera's projection between world, screen and viewport points is computed for real.
+// camera's projection between world, screen and viewport points and a renderer's world box are
+// computed for real.
 using System;
 using System.Linq;
 
@@ -209,6 +210,12 @@ namespace UnityEngine
 
 		public bool enabled { get; set; } = true;
 
+		/// <summary>The box of the mesh drawn, in the object's space: a primitive's shape, else a point.</summary>
+		internal Bounds m_MeshBounds;
+
+		/// <summary>The world-space box around the mesh drawn.</summary>
+		public Bounds bounds { get { return Bounds.Around(transform.BoxCorners(m_MeshBounds.center, m_MeshBounds.size)); } }
+
 		public Material sharedMaterial
 		{
 			get { return m_Material; }
@@ -281,7 +288,8 @@ namespace UnityEngine
 	{
 		/// <summary>
 		/// An object named after the type, with the matching collider (a capsule for the cylinder, a
-		/// mesh for the plane and the quad) and a mesh renderer sharing the default material.
+		/// mesh for the plane and the quad) and a mesh renderer sharing the default material, whose
+		/// mesh fills the collider.
 		/// </summary>
 		public static GameObject CreatePrimitive(PrimitiveType type)
 		{
@@ -303,7 +311,10 @@ namespace UnityEngine
 					go.AddComponent<MeshCollider>().sharedMesh = new Mesh { name = type.ToString(), m_Bounds = new Bounds(Vector3.zero, size) };
 					break;
 			}
-			go.AddComponent<MeshRenderer>().sharedMaterial = Renderer.DefaultMaterial;
+			MeshRenderer renderer = go.AddComponent<MeshRenderer>();
+			renderer.sharedMaterial = Renderer.DefaultMaterial;
+			// The new object stands at the origin unscaled, so the collider's world box is the mesh's.
+			renderer.m_MeshBounds = go.GetComponent<Collider>().bounds;
 			return go;
 		}
 	}

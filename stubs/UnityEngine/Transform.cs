@@ -111,6 +111,16 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
+		/// <summary>The corners of a box in this transform's space, in world space.</summary>
+		internal IEnumerable<Vector3> BoxCorners(Vector3 center, Vector3 size)
+		{
+			Vector3 h = size * 0.5f;
+			for (int i = 0; i < 8; i++)
+			{
+				yield return TransformPoint(center + new Vector3((i & 1) == 0 ? -h.x : h.x, (i & 2) == 0 ? -h.y : h.y, (i & 4) == 0 ? -h.z : h.z));
+			}
+		}
+
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 p = m_Parent == null ? position : m_Parent.InverseTransformPoint(position);

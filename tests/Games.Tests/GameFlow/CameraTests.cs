@@ -1,3 +1,4 @@
+using System.Linq;
 using GameFlow;
 using UnityEngine;
 using Xunit;
@@ -137,8 +138,8 @@ namespace Games.Tests.Flow
 		}
 
 		/// <summary>
-		/// The draw actions only hold what to draw and in which colours: in the gizmos program
-		/// they run without error and keep what Reset and the inspector gave them.
+		/// The draw actions hold what to draw and in which colours: in the gizmos program they run
+		/// without error and keep what Reset and the inspector gave them.
 		/// </summary>
 		[Fact]
 		public void DrawActionsRunInTheGizmosProgramAndKeepTheirSettings()
@@ -165,6 +166,52 @@ namespace Games.Tests.Flow
 			Assert.Same(force, arrow.force);
 			Assert.Equal(Color.clear, arrow.selectedColor);
 			Assert.Equal(Color.green, arrow.unselectedColor);
+		}
+
+		/// <summary>
+		/// A crate (a cube scaled by 2 at (1, 2, 3), its box collider pushed half a unit along z and
+		/// two long) draws a rocket's transform box, its mesh box, the frame of its collider box,
+		/// its collider read from a variable holding the crate, and the rocket's force (4 along y,
+		/// scale 0.5, anchored at its middle), each in its unselected colour; once the crate is
+		/// selected, the program draws them again in their selected colours.
+		/// </summary>
+		[Fact]
+		public void DrawActionsDrawTheirGizmosInTheUnselectedAndThenTheSelectedColour()
+		{
+			New();
+			GameObject crate = GameObject.CreatePrimitive(PrimitiveType.Cube);
+			crate.transform.position = new Vector3(1, 2, 3);
+			crate.transform.localScale = new Vector3(2, 2, 2);
+			Set(crate.GetComponent<BoxCollider>(), "center", new Vector3(0, 0, 0.5f), "size", new Vector3(1, 1, 2));
+			GameObject rocket = new GameObject("Rocket");
+			rocket.transform.position = new Vector3(0, 0, -5);
+			rocket.transform.localScale = new Vector3(1, 3, 1);
+			Force force = Add<Force>(rocket, "_direction", Vector3.up, "_magnitude", 4f, "_scale", 0.5f, "_anchor", Force.ForceAnchor.Middle);
+			Variable target = Var(crate, "Target", DataType.Object, crate);
+			Add<DrawBounds>(crate, "_transform", rocket.transform);
+			Add<DrawBounds>(crate, "_targetType", DrawBounds.TargetType.Mesh);
+			Add<DrawBoundsFrame>(crate, "_targetType", DrawBounds.TargetType.Collider);
+			Add<DrawCollider>(crate, "_colliderVar", target);
+			Add<DrawForce>(crate, "_force", force, "_selectedColor", Color.red);
+			string[] shapes =
+			{
+				"Gizmos.DrawWireCube center (0.0, 0.0, -5.0) size (1.0, 3.0, 1.0) ",
+				"Gizmos.DrawWireCube center (1.0, 2.0, 3.0) size (2.0, 2.0, 2.0) ",
+				"Gizmos.DrawWireCube center (1.0, 2.0, 4.0) size (2.0, 2.0, 0.0) ",
+				"Gizmos.DrawWireCube center (1.0, 2.0, 4.0) size (2.0, 2.0, 4.0) ",
+				"Gizmos.DrawLine from (0.0, -1.0, -5.0) to (0.0, 1.0, -5.0) "
+			};
+			Color[] unselected = { new Color(1, 1, 0, 0.25f), new Color(1, 1, 0, 0.25f), new Color(1, 1, 0, 0.25f), Color.white, Color.white };
+			Color[] selected = { new Color(1, 1, 0, 0.75f), new Color(1, 1, 0, 0.75f), new Color(1, 1, 0, 0.75f), Color.clear, Color.red };
+			string[] drawn = shapes.Select((shape, i) => shape + unselected[i]).ToArray();
+
+			Play();
+			Assert.Equal(drawn, GUI.drawCalls.Select(call => call.ToString()));
+
+			GUI.drawCalls.Clear();
+			Host.selection.Add(crate);
+			Host.Frame();
+			Assert.Equal(drawn.Concat(shapes.Select((shape, i) => shape + selected[i])), GUI.drawCalls.Select(call => call.ToString()));
 		}
 	}
 }
