@@ -121,12 +121,12 @@ namespace GameFlow
 				case DataType.String:
 					{
 						string value = _valueVar.GetValue(_stringValue);
-						// The ordering and substring tests honour _caseSensitive as equality does.
+						// Every string test honours _caseSensitive.
 						System.StringComparison rule = _caseSensitive ? System.StringComparison.CurrentCulture : System.StringComparison.CurrentCultureIgnoreCase;
 						switch (_stringComparison)
 						{
-							case StringComparison.IsEqualTo: return string.Equals(v.stringValue, value, _caseSensitive ? System.StringComparison.CurrentCulture : System.StringComparison.CurrentCultureIgnoreCase);
-							case StringComparison.IsNotEqualTo: return !string.Equals(v.stringValue, value, _caseSensitive ? System.StringComparison.CurrentCulture : System.StringComparison.CurrentCultureIgnoreCase);
+							case StringComparison.IsEqualTo: return string.Equals(v.stringValue, value, rule);
+							case StringComparison.IsNotEqualTo: return !string.Equals(v.stringValue, value, rule);
 							// The ordering is the culture's, so "apple" < "banana" is true here.
 							case StringComparison.IsGreaterThan: return string.Compare(v.stringValue, value, rule) > 0;
 							case StringComparison.IsGreaterThanOrEqualTo: return string.Compare(v.stringValue, value, rule) >= 0;
