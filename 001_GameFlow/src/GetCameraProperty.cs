@@ -64,14 +64,13 @@ namespace GameFlow
         }
 
         /// <summary>
-        /// A camera assigned directly always wins; _targetVar is consulted only when _target is
-        /// empty.
+        /// A bound _targetVar wins over the camera assigned directly.
         /// </summary>
         public override void Execute()
         {
             Camera target = _target;
 
-            if (target == null)
+            if (_targetVar != null)
             {
                 target = _targetVar.GetValueAsComponent(_target, typeof(Camera)) as Camera;
             }

@@ -97,8 +97,8 @@ namespace GameFlow
         public override void Execute()
         {
             Collider source = _source;
-            // The direct reference wins; the variable is consulted only when _source is empty.
-            if (source == null) source = _sourceVar.GetValueAsComponent(_source, typeof(Collider)) as Collider;
+            // A bound variable wins over the direct reference.
+            if (_sourceVar != null) source = _sourceVar.GetValueAsComponent(_source, typeof(Collider)) as Collider;
             if (source == null) return;
 
             // Only box, sphere, capsule and mesh colliders are handled. Any other collider type

@@ -68,9 +68,8 @@ namespace GameFlow
         public override void Execute()
         {
             Rigidbody source = _source;
-            // The variable is consulted only when no direct reference is set; the direct reference
-            // always wins.
-            if(source == null) source = _sourceVar.GetValueAsComponent(_source, typeof(Rigidbody)) as Rigidbody;
+            // A bound variable wins over the direct reference.
+            if(_sourceVar != null) source = _sourceVar.GetValueAsComponent(_source, typeof(Rigidbody)) as Rigidbody;
             // With no Rigidbody from either source the action does nothing and the output keeps
             // its previous value.
             if(source == null) return;

@@ -40,8 +40,8 @@ namespace GameFlow
                 return;
 
             Transform transform = _target;
-            // The variable is used only when no direct Transform is assigned.
-            if(transform == null) transform = _targetVar.GetValueAsComponent(_target, typeof(Transform)) as Transform;
+            // A bound variable wins over the direct Transform.
+            if(_targetVar != null) transform = _targetVar.GetValueAsComponent(_target, typeof(Transform)) as Transform;
             // World rotation, not local; a missing target leaves the output untouched.
             if(transform != null) _output.SetValue(transform.rotation.eulerAngles);
         }

@@ -3,8 +3,8 @@ namespace GameFlow
     using UnityEngine;
 
     /// <summary>
-    /// Reads one Transform property into the output variable; the direct field wins and the
-    /// variable is only consulted when the field is empty.
+    /// Reads one Transform property into the output variable; a bound variable wins over the
+    /// direct field.
     /// </summary>
     [AddComponentMenu("GameFlow/Actions/Get Transform Property")]
     [Help("en", "Gets a property of the specified @UnityManual{Transform} component.")]
@@ -70,7 +70,7 @@ namespace GameFlow
             Transform source = _source;
 
             // Get the transform from indirection
-            if (source == null)
+            if (source == null || _sourceVar != null)
             {
                 // When no Transform is found the action returns without touching the output, so it
                 // keeps its previous value.

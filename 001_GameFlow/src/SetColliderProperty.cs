@@ -127,12 +127,11 @@ namespace GameFlow {
         }
 
         /// <summary>
-        /// The direct reference is tried first; the variable is consulted only when _target is
-        /// null, so a set _target wins over _targetVar.
+        /// A bound _targetVar wins over the direct reference.
         /// </summary>
         public override void Execute() {
             var collider = _target;
-            if (collider == null) {
+            if (_targetVar != null) {
                 collider = VariableExt.GetValueAsComponent(_targetVar, _target, typeof(UnityEngine.Collider)) as UnityEngine.Collider;
             }
             if (collider == null) {

@@ -52,11 +52,10 @@ namespace GameFlow
         /// </summary>
         public override void Execute()
         {
-            // The directly assigned Path takes priority; the Variable is consulted only when no
-            // Path is assigned.
+            // A bound Variable takes priority over the directly assigned Path.
             Path target = _target;
 
-            if (target == null)
+            if (_targetVar != null)
             {
                 target = _targetVar.GetValueAsComponent(_target, typeof(Path)) as Path;
             }

@@ -73,13 +73,12 @@ namespace GameFlow
         }
 
         /// <summary>
-        /// The serialized reference wins when set; the variable is consulted only when it is null,
-        /// and nothing happens if both fail.
+        /// A bound variable wins over the serialized reference, and nothing happens if both fail.
         /// </summary>
         public override void Execute()
         {
             var t = _target;
-            if (t == null)
+            if (_targetVar != null)
             {
                 t = _targetVar.GetValueAsComponent(_target, typeof(Rigidbody)) as Rigidbody;
             }

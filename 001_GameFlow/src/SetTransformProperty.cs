@@ -74,10 +74,9 @@ namespace GameFlow {
 
     public override void Execute ()
     {
-      // The directly assigned Transform wins; the variable is read only when no Transform is
-      // assigned.
+      // A bound variable wins over the directly assigned Transform.
       Transform transform = _target;
-      if (transform == null) {
+      if (transform == null || _targetVar != null) {
         transform =
           VariableExt.GetValueAsComponent (_targetVar, _target,
                                            typeof (Transform))  as Transform;

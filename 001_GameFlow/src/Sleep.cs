@@ -23,10 +23,9 @@ namespace GameFlow {
 
     public override void Execute ()
     {
-      // The directly assigned Rigidbody wins; the variable is read only when no Rigidbody is
-      // assigned.
+      // A bound variable wins over the directly assigned Rigidbody.
       Rigidbody rb = _target;
-      if (rb == null) {
+      if (_targetVar != null) {
         rb = VariableExt.GetValueAsComponent (_targetVar, _target,
                                               typeof (Rigidbody)) as Rigidbody;
       }

@@ -20,9 +20,9 @@ namespace GameFlow
 		
 		public override void Execute() 
 		{
-			// The serialized reference wins; the variable is used only when _target is null.
+			// A bound variable wins over the serialized reference.
 			Rigidbody rgb = _target;
-			if (rgb == null) {
+			if (_targetVar != null) {
 				rgb = _targetVar.GetValueAsComponent(_target, typeof(Rigidbody)) as Rigidbody;
 			}
 			Execute(rgb);

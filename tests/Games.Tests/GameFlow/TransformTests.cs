@@ -146,8 +146,10 @@ namespace Games.Tests.Flow
 				points.Add(point.transform);
 			}
 			Path path = Add<Path>(route, "_points", points);
+			Variable routeVar = Var(route, "Route", DataType.Object, path);
 			route.AddComponent<OnStart>();
-			Add<SetPathProperty>(route, "_target", path, "_property", SetPathProperty.Property.Closed, "_boolValue", closed);
+			// A bound variable wins over a Path left in the field.
+			Add<SetPathProperty>(route, "_target", Add<Path>(new GameObject("Old")), "_targetVar", routeVar, "_property", SetPathProperty.Property.Closed, "_boolValue", closed);
 			Add<SetPathProperty>(route, "_target", path, "_property", SetPathProperty.Property.PathType, "_pathTypeValue", type);
 
 			Assert.Equal(30, path.length, 4);
