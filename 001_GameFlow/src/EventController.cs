@@ -15,8 +15,7 @@ namespace GameFlow
         protected EventController(){}
 
         /// <summary>
-        /// Cached the first time GetGameObjectsInScene runs and never cleared, so later scene
-        /// changes are not reflected.
+        /// The scene's objects as GetGameObjectsInScene last found them.
         /// </summary>
         static GameObject[] gameObjects		= null;
 
@@ -66,13 +65,13 @@ namespace GameFlow
         }
 
         /// <summary>
-        /// Gets scene GameObjects (including hidden) from cache.
+        /// Gets scene GameObjects (including hidden), found again on each call so that objects
+        /// loaded, spawned or activated since the last call are included.
         /// </summary>
         /// <returns>An array of GameObject that represent the scene game objects.</returns>
         public static GameObject[] GetGameObjectsInScene(){
-            // FindObjectsOfType returns only active objects, so inactive ones missing from this
-            // first call stay missing.
-            if(gameObjects == null) gameObjects = UnityEngine.Object.FindObjectsOfType<GameObject>();
+            // FindObjectsOfType returns only active objects.
+            gameObjects = UnityEngine.Object.FindObjectsOfType<GameObject>();
             return gameObjects;
         }
 

@@ -24,8 +24,8 @@ namespace GameFlow
         #region STATIC FIELDS
 
         /// <summary>
-        /// Built once on first lookup and never rebuilt, so parameters created or loaded later are
-        /// not found by id.
+        /// Built on first lookup, and built again when a lookup by id misses or finds a destroyed
+        /// parameter.
         /// </summary>
         private static Dictionary<string, Parameter> parameterDictionary = null;
 
@@ -83,8 +83,10 @@ namespace GameFlow
             // empty.
             if(id == null) id = string.Empty;
 
-            InitDictionary();
             Parameter n = null;
+            if(parameterDictionary != null && (!parameterDictionary.TryGetValue(id, out n) || n == null))
+                parameterDictionary = null;
+            InitDictionary();
             // A missing key throws KeyNotFoundException, which is swallowed here so the caller
             // just gets null.
             try{

@@ -13,8 +13,8 @@ namespace GameFlow
 	public class Variables : Container, IBlockContainer, IData, IVariableContainer
 	{
 		/// <summary>
-		/// Built once on first lookup and never refreshed, so variables created later are not
-		/// found.
+		/// Built on first lookup, and built again when a lookup by id misses or finds a destroyed
+		/// variable.
 		/// </summary>
 		static Dictionary<string, Variable> variableDictionary = null;
 
@@ -66,8 +66,11 @@ namespace GameFlow
 			if (id == null) {
 				id = string.Empty;
 			}
-			InitDictionary();
 			Variable var;
+			if (variableDictionary != null && (!variableDictionary.TryGetValue(id, out var) || var == null)) {
+				variableDictionary = null;
+			}
+			InitDictionary();
 			// A missing id throws KeyNotFoundException, caught here to return null.
 			try {
 				var = variableDictionary[id];

@@ -368,6 +368,18 @@ namespace Games.Tests.Flow
 			foreach (GameObject go in new[] { level, enemy, child }) go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 			Assert.Equal(1, runs.intValue);
 
+			// A scene-range program woken after an object was spawned hears that object too.
+			New();
+			Counted(new GameObject("Early"), typeof(OnMouseDown), "_listeningRange", EventListeningRange.SceneHierarchy);
+			GameObject late = new GameObject("Late");
+			runs = Counted(late, typeof(OnMouseDown), "_listeningRange", EventListeningRange.SceneHierarchy);
+			late.SetActive(false);
+			Play();
+			GameObject spawned = WithCollider("Spawned");
+			late.SetActive(true);
+			spawned.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+			Assert.Equal(1, runs.intValue);
+
 			// An On Pointer Enter program taken off its controller hears nothing more.
 			New();
 			GameObject button = new GameObject("Button");

@@ -35,6 +35,20 @@ namespace Games.Tests.Flow
 		}
 
 		[Fact]
+		public void ParametersAreFoundByIdAsTheyAreMadeAndDestroyed()
+		{
+			New();
+			OnStart program = new GameObject("Ship").AddComponent<OnStart>();
+			Parameter speed = Param(program, "Speed", DataType.Float, 1f);
+			Play();
+			Assert.Same(speed, Parameters.GetParameterById("Speed"));
+			Parameter ammo = Param(program, "Ammo", DataType.Integer);
+			Object.DestroyImmediate(speed);
+			Assert.Same(ammo, Parameters.GetParameterById("Ammo"));
+			Assert.Null(Parameters.GetParameterById("Speed"));
+		}
+
+		[Fact]
 		public void ParametersAreHiddenShownAndRelabelled()
 		{
 			New();

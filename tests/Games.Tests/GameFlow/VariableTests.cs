@@ -164,6 +164,11 @@ namespace Games.Tests.Flow
 			Play();
 			Assert.Same(lives, pointer.objectValue);
 			Assert.Equal(9, lives.intValue);
+			// Variables made or destroyed after the first lookup.
+			Variable coins = Var(holder, "Coins", DataType.Integer);
+			UnityEngine.Object.DestroyImmediate(lives);
+			Assert.Same(coins, Variables.GetVariableById("Coins"));
+			Assert.Null(Variables.GetVariableById("Lives"));
 		}
 
 		[Fact]
