@@ -111,6 +111,30 @@ namespace Games.Tests.Radar
 			Frames(1);
 			Assert.Equal(2, Drawn("pickup").Length);
 			Assert.Contains(spot, Drawn("pickup").Select(c => c.rect));
+
+			// One that has never been in range has no spot to be pinned at and is not drawn.
+			Tagged("Pickup 3", "Pickup", new Vector3(500, 0, 500));
+			Frames(1);
+			Assert.Equal(2, Drawn("pickup").Length);
+		}
+
+		[Fact]
+		public void RadarWithoutItsCenterObjectDrawsOnlyItsFaceUntilOneIsTaggedAgain()
+		{
+			_2DRadar radar = WithEnemies();
+			radar._RadarDesign.CanRotate = true;
+			radar._RadarDesign.OptionalTexture = Sprite("overlay");
+			Host.EnterPlayMode();
+			Frames(1);
+			Object.DestroyImmediate(GameObject.FindGameObjectWithTag("Player"));
+			Frames(1);
+			Assert.Single(Drawn("radar"));
+			Assert.Single(Drawn("overlay"));
+			Assert.Empty(Drawn("enemy"));
+
+			Tagged("New Player", "Player", new Vector3(10, 0, 10));
+			Frames(1);
+			Assert.Single(Drawn("enemy"));
 		}
 
 		[Fact]

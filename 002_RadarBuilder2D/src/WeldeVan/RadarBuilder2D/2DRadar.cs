@@ -133,7 +133,7 @@ namespace WeldeVan.RadarBuilder2D
                 if (!(_RadarCenterObject.CenterObject))
                 {
                     // Looked up by tag only when missing; if no object has the tag it stays null
-                    // and the rotation code below throws.
+                    // and only the radar's face is drawn below.
                     _RadarCenterObject.CenterObject = GameObject.FindGameObjectWithTag(_RadarCenterObject.PlayerTag);
                 }
 
@@ -240,10 +240,10 @@ namespace WeldeVan.RadarBuilder2D
                         _RadarCenterObject.playerBlipSize,
                         _RadarCenterObject.playerBlipSize);
                 //  rotates the radar image
-                if (_RadarDesign.CanRotate)
+                if (_RadarDesign.CanRotate && _RadarCenterObject.CenterObject)
                 {
                     // Rotates the optional overlay by the previous pass's angle; the matching call
-                    // at 312 undoes it, so the pair must stay balanced.
+                    // below undoes it, so the pair must stay balanced.
                     GUIUtility.RotateAroundPivot(
                         _RadarCenterObject.CenterObject.transform.eulerAngles.z < 180
                             ? _RadarDesign.rY + _RadarDesign.trackingVal
@@ -257,7 +257,7 @@ namespace WeldeVan.RadarBuilder2D
                     GUI.DrawTexture(radarRec,
                                     _RadarDesign.OptionalTexture.texture);
                 }
-                if (_RadarDesign.CanRotate)
+                if (_RadarDesign.CanRotate && _RadarCenterObject.CenterObject)
                 {
                     GUIUtility.RotateAroundPivot(
                         _RadarCenterObject.CenterObject.transform.eulerAngles.z < 180
@@ -267,19 +267,19 @@ namespace WeldeVan.RadarBuilder2D
                 }
 
 
-                // This rotation applies to all blips and is undone at 360 before the player sprite
-                // is drawn unrotated.
+                // Without a center object there is nothing to place the blips and player sprite by.
+                if (!(_RadarCenterObject.CenterObject))
+                {
+                    return;
+                }
+
+                // This rotation applies to all blips and is undone after them, before the player
+                // sprite is drawn unrotated.
                 GUIUtility.RotateAroundPivot(
                     _RadarCenterObject.CenterObject.transform.eulerAngles.z < 180
                         ? _RadarDesign.rY + _RadarDesign.trackingVal
                         : (-_RadarDesign.rY + _RadarDesign.trackingVal),
                     _RadarDesign.pivotPointY);
-
-                // rY and the pivot are updated after they were used, so rotation lags one GUI pass
-                // behind the center object.
-                _RadarDesign.rY = -_RadarCenterObject.CenterObject.transform.eulerAngles.y;
-                _RadarDesign.pivotPointY
-                    = new Vector2(_RadarDesign.RadarCenter.x, _RadarDesign.RadarCenter.y);
 
                 #region assign blip objects
                 // Each entry's index selects its HoldingPosition array, so the list order must
@@ -322,6 +322,12 @@ namespace WeldeVan.RadarBuilder2D
                         ? (-_RadarDesign.rY - _RadarDesign.trackingVal)
                         : _RadarDesign.rY - _RadarDesign.trackingVal,
                     _RadarDesign.pivotPointY);
+
+                // rY and the pivot are updated once the rotation is undone, so the undo matches it;
+                // rotation lags one GUI pass behind the center object.
+                _RadarDesign.rY = -_RadarCenterObject.CenterObject.transform.eulerAngles.y;
+                _RadarDesign.pivotPointY
+                    = new Vector2(_RadarDesign.RadarCenter.x, _RadarDesign.RadarCenter.y);
 
                 if ((_RadarCenterObject.IsActive) && (_RadarCenterObject.RadarCenterSprite))
                 {
@@ -378,9 +384,10 @@ namespace WeldeVan.RadarBuilder2D
             }
             else
             {
-                // Pinned blips appear only when the radar is visible and within 5 pixels of full
-                // size, so they do not float during animations.
+                // Pinned blips appear only once they have a stored spot, when the radar is visible
+                // and within 5 pixels of full size, so they do not float during animations.
                 if ((_RadarBlips.ElementAt(RadarBlipPoz).IsAlwaysShow)
+                     && (_RadarBlips.ElementAt(RadarBlipPoz).HoldingPosition[IndividualBlipPosition] != Vector2.zero)
                      && (_RadarDesign.CurrentDiameter
                          > _RadarDesign.RadarDiameter + _RadarDesign.ExtraDimention - 5)
                      && (_RadarDesign.ShowRadar))

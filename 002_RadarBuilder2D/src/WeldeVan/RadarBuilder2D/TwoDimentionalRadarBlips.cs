@@ -15,7 +15,8 @@ namespace WeldeVan.RadarBuilder2D.Editor
         public float BlipSize;
 
         /// <summary>
-        /// The last in-range spot of each tagged object; the radar resizes it to the object count.
+        /// The last in-range spot of each tagged object, zero until it is first in range; the radar
+        /// resizes it to the object count.
         /// </summary>
         public Vector2[] HoldingPosition = new Vector2[0];
         public bool IsAlwaysShow;
