@@ -60,20 +60,19 @@ namespace GameFlow
 
         public override void FirstStep()
         {
+            // Cleared before the null checks so a missing command or program cannot leave a stale
+            // wait from an earlier run.
+            _runningProgram = null;
             Command c = command;
             if (c == null)
                 return;
 
             var program = c.program;
-            // Cleared before the null check so a missing program cannot leave a stale wait from an
-            // earlier run.
-            _runningProgram = null;
             if (program == null)
                 return;
 
-            // A program that is already running is restarted when restart or wait is set; it is
-            // left alone only when both are false.
-            if (!program.running || restart || wait)
+            // A program that is already running is restarted only when restart is set.
+            if (!program.running || restart)
             {
                 _runningProgram = program;
                 program.Execute();

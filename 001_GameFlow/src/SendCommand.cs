@@ -59,6 +59,8 @@ public class SendCommand: Action {
     }
 
     public override void FirstStep() {
+        // This is cleared each run so Finished never waits on the program from an earlier send.
+        _runningProgram = null;
         var target = this.target;
         if (target == null) {
             return;
@@ -77,15 +79,12 @@ public class SendCommand: Action {
         }
 
         var program = _cachedCommand.program;
-        // This is cleared each run so Finished never waits on the program from an earlier send.
-        _runningProgram = null;
         if (program == null) {
             return;
         }
 
-        // A program that is already running is started again when restart or wait is set. With
-        // wait on, it is restarted even if restart is off.
-        if (!program.running || restart || wait) {
+        // A program that is already running is started again only when restart is set.
+        if (!program.running || restart) {
             _runningProgram = program;
             program.Execute();
         }

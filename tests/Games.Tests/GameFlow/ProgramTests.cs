@@ -119,6 +119,22 @@ namespace Games.Tests.Flow
 
 			Play();
 			Assert.Equal(4, opened.intValue);
+
+			// A running program is started again only when restart is on, whether or not the action waits.
+			New();
+			GameObject gate = new GameObject("Gate");
+			Variable starts = Var(gate, "Starts", DataType.Integer, 0);
+			Program slow = gate.AddComponent<Program>();
+			Add<IncrementVariableValue>(gate, "_variable", starts, "_intValue", 1);
+			Add<During>(gate, "_duration", 0.1f);
+			Add<Command>(gate, "_id", "Open", "_program", slow);
+			main = new GameObject("Main");
+			main.AddComponent<OnStart>();
+			Add<SendCommand>(main, "_target", gate, "_commandId", "Open", "_wait", false);
+			Add<SendCommand>(main, "_target", gate, "_commandId", "Open", "_restart", false);
+			Add<ExecuteCommand>(main, "_command", gate.GetComponent<Command>(), "_restart", false);
+			Play();
+			Assert.Equal(1, starts.intValue);
 		}
 
 		[Fact]
