@@ -99,13 +99,19 @@ namespace GameFlow
 			switch(_variable.dataType)
 			{
 			case DataType.Integer:
-				// Stops only on exact equality, so the end value itself is never run; start 1, end
-				// 10, step 1 runs 1 to 9.
-				result = _variable.intValue != _endValueVar.GetValue(_endValueInt);
+				// Stops once the last pass ran the end value, or before a step would pass it; start 1,
+				// end 10 runs 1 to 10 with step 1 and 1 to 9 with step 2.
+				int endInt = _endValueVar.GetValue(_endValueInt);
+				int incrementInt = _incrementVar.GetValue(_incrementInt);
+				int nextInt = _variable.intValue + incrementInt;
+				result = _variable.intValue != endInt && (firstIteration || (incrementInt < 0 ? nextInt >= endInt : nextInt <= endInt));
 				break;
 			case DataType.Float:
 				// Approximately tolerates float rounding from repeated increments.
-				result = !Mathf.Approximately(_variable.floatValue, _endValueVar.GetValue(_endValueFloat));
+				float endFloat = _endValueVar.GetValue(_endValueFloat);
+				float incrementFloat = _incrementVar.GetValue(_incrementFloat);
+				float nextFloat = _variable.floatValue + incrementFloat;
+				result = !Mathf.Approximately(_variable.floatValue, endFloat) && (firstIteration || Mathf.Approximately(nextFloat, endFloat) || (incrementFloat < 0 ? nextFloat > endFloat : nextFloat < endFloat));
 				break;
 			}
 

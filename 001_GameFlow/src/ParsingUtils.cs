@@ -32,7 +32,7 @@ namespace GameFlow
 		public static Vector2 ParseVector2 (string s)
 		{
 			// Expects text already passed through ToParseable; with plain ", " separators there is
-			// one piece and vs[1] throws.
+			// one piece, which float.Parse can't read.
 			string[] vs = s.Replace ("(", string.Empty).Replace (")", string.Empty).Split (separators);
 			float x = 0f;
 			// float.Parse follows the current culture, so "1.5" can fail where the decimal mark is
@@ -41,9 +41,9 @@ namespace GameFlow
 				x = float.Parse (vs [0].Trim ());
 
 			float y = 0f;
-			// A Split result always has at least one element, so only the later indices can be out
-			// of range; "(3)" has one piece and indexing vs[1] throws.
-			if (vs.Length >= 1)
+			// A Split result always has at least one element; a missing later piece, as in "(3)",
+			// leaves its component zero.
+			if (vs.Length > 1)
 				y = float.Parse (vs [1].Trim ());
 
 			return new Vector2 (x, y);
@@ -62,11 +62,11 @@ namespace GameFlow
 				x = float.Parse (vs [0].Trim ());
 
 			float y = 0f;
-			if (vs.Length >= 1)
+			if (vs.Length > 1)
 				y = float.Parse (vs [1].Trim ());
 
 			float z = 0f;
-			if (vs.Length >= 2)
+			if (vs.Length > 2)
 				z = float.Parse (vs [2].Trim ());
 
 			return new Vector3 (x, y, z);
@@ -87,15 +87,15 @@ namespace GameFlow
 				x = float.Parse (vs [0].Trim ());
 
 			float y = 0f;
-			if (vs.Length >= 1)
+			if (vs.Length > 1)
 				y = float.Parse (vs [1].Trim ());
 
 			float width = 0f;
-			if (vs.Length >= 2)
+			if (vs.Length > 2)
 				width = float.Parse (vs [2].Trim ());
 
 			float height = 0f;
-			if (vs.Length >= 3)
+			if (vs.Length > 3)
 				height = float.Parse (vs [3].Trim ());
 
 			return new Rect (x, y, width, height);
@@ -116,15 +116,15 @@ namespace GameFlow
 				x = float.Parse (vs [0].Trim ());
 
 			float y = 0f;
-			if (vs.Length >= 1)
+			if (vs.Length > 1)
 				y = float.Parse (vs [1].Trim ());
 
 			float z = 0f;
-			if (vs.Length >= 2)
+			if (vs.Length > 2)
 				z = float.Parse (vs [2].Trim ());
 
 			float w = 0f;
-			if (vs.Length >= 3)
+			if (vs.Length > 3)
 				w = float.Parse (vs [3].Trim ());
 
 			return new Color (x, y, z, w);

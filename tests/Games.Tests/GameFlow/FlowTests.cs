@@ -53,6 +53,8 @@ namespace Games.Tests.Flow
 			Variable untilCount = Var(go, "UntilCount", DataType.Integer, 5);
 			Variable counter = Var(go, "Counter", DataType.Integer, 0);
 			Variable sum = Var(go, "Sum", DataType.Integer, 0);
+			Variable odd = Var(go, "Odd", DataType.Integer, 0);
+			Variable oddSum = Var(go, "OddSum", DataType.Integer, 0);
 			Variable item = Var(go, "Item", DataType.Integer, 0);
 			Variable total = Var(go, "Total", DataType.Integer, 0);
 			List list = Add<List>(go, "_dataType", DataType.Integer);
@@ -78,17 +80,22 @@ namespace Games.Tests.Flow
 			BlockInsertion.target = program;
 			Add<For>(go, "_variable", counter, "_startValueInt", 1, "_endValueInt", 5);
 			Add<IncrementVariableValue>(go, "_variable", sum, "_valueVar", counter);
+			// For Odd from 1 to 10 step 2: OddSum + Odd; the step skips over 10 and the loop still ends.
+			BlockInsertion.target = program;
+			Add<For>(go, "_variable", odd, "_endValueInt", 10, "_incrementInt", 2);
+			Add<IncrementVariableValue>(go, "_variable", oddSum, "_valueVar", odd);
 			// For each item of the list: Total + Item.
 			BlockInsertion.target = program;
 			Add<ForEach>(go, "_list", list, "_output", item);
 			Add<IncrementVariableValue>(go, "_variable", total, "_valueVar", item);
 
 			// A loop runs one pass a frame.
-			Play(20);
+			Play(30);
 			Assert.Equal(3, i.intValue);
 			Assert.Equal(3, repeats.intValue);
 			Assert.Equal(7, untilCount.intValue);
 			Assert.Equal(1 + 2 + 3 + 4 + 5, sum.intValue);
+			Assert.Equal(1 + 3 + 5 + 7 + 9, oddSum.intValue);
 			Assert.Equal(12, total.intValue);
 			Assert.True(program.finished);
 		}

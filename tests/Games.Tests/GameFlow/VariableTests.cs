@@ -188,5 +188,11 @@ namespace Games.Tests.Flow
 			Assert.Equal(new Vector2(10, 20), at.vector2Value);
 			Assert.Contains("hour " + DateTime.Now.Hour.ToString("00"), log);
 		}
+
+		[Fact]
+		public void ParsedTextLeavesMissingComponentsAtZero()
+		{
+			Assert.Equal(new Vector3(1, 2, 0), ParsingUtils.ParseVector3("(1, 2)".ToParseable()));
+		}
 	}
 }
