@@ -74,8 +74,8 @@ namespace GameFlow
         /// </summary>
         public override void Execute()
         {
-            // Unlike the Rigidbody action, the variable is always consulted with the direct
-            // reference as fallback, so a bound variable overrides the assigned Scrollbar.
+            // The variable is always consulted with the direct reference as fallback, so a bound
+            // variable overrides the assigned Scrollbar.
             Scrollbar source = _sourceVar.GetValueAsComponent(_source, typeof(Scrollbar)) as Scrollbar;
             // Nothing is written when no Scrollbar resolves.
             if(source == null) return;

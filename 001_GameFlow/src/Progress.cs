@@ -13,9 +13,9 @@ namespace GameFlow
 
 		public static float delta {
 			get {
-				// Only currentValue is divided, without subtracting minValue; when maxValue equals
-				// minValue the float division gives infinity or NaN, not an exception.
-				return ((float)currentValue) / ((float)(maxValue - minValue));
+				// The fraction of the way from minValue to maxValue; when maxValue equals minValue
+				// the float division gives infinity or NaN, not an exception.
+				return ((float)(currentValue - minValue)) / ((float)(maxValue - minValue));
 			}
 		}
 	}

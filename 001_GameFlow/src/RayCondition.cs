@@ -85,9 +85,10 @@ namespace GameFlow
 		private bool EvaluateAny()
 		{
 			Ray ray = _rayVar.GetValueAsComponent(_ray, typeof(Ray)) as Ray;
+			// No ray, or a zero direction, casts nothing, so it counts as no hit: false for
+			// AnyCollider, true for NoCollider.
+			if (ray == null) { return _comparison == Comparison.AnyCollider ? false : true; }
 			_unityRay.origin = ray.origin; _unityRay.direction = ray.direction;
-			// A zero direction casts nothing, so it counts as no hit: false for AnyCollider, true
-			// for NoCollider.
 			if (_unityRay.direction == Vector3.zero) { return _comparison == Comparison.AnyCollider ? false : true; }
 			// The cast reaches ray.length along the direction and only sees colliders in _layers.
 			UnityEngine.RaycastHit[] hits = Physics.RaycastAll(_unityRay, ray.length, _layers);
@@ -102,9 +103,10 @@ namespace GameFlow
 		private bool EvaluateColliderType()
 		{
 			Collider colliderType = _colliderVar.GetValueAsComponent(_collider, typeof(Collider)) as Collider;
-			// No collider, or a zero direction below, means false.
+			// No collider, no ray or a zero direction below means false.
 			if (colliderType == null) { return false; }
 			Ray ray = _rayVar.GetValueAsComponent(_ray, typeof(Ray)) as Ray;
+			if (ray == null) { return false; }
 			_unityRay.origin = ray.origin; _unityRay.direction = ray.direction;
 			if (_unityRay.direction == Vector3.zero) { return false; }
 			UnityEngine.RaycastHit hit;

@@ -43,7 +43,7 @@ public class ResizeList: ListAction {
         } else if (difference < 0) {
             // remove the newest elements
             difference = -difference;
-            for (var n = 0; n < difference; n++) {
+            for (var n = 0; n < difference && list.Count > 0; n++) {
                 list.RemoveValueAt(list.Count - 1);
                 // A negative target size stops at an empty list and never indexes below zero.
                 if (list.Count == 0) {

@@ -72,9 +72,8 @@ namespace GameFlow
 		public override void Execute() {
 			// Get the target camera
 			UnityEngine.Camera cam = this._target;
-			// Unlike the other actions, the inspector camera wins; the variable is consulted only
-			// when no camera is assigned.
-			if (cam == null) {
+			// A bound variable wins over the inspector camera.
+			if (this._targetVar != null) {
 				cam = this._targetVar.GetValueAsComponent(this._target, typeof(Camera)) as Camera;
 			}
 			if (cam == null) {

@@ -43,11 +43,13 @@ namespace GameFlow {
     }
 
     /// <summary>
-    /// Unlike Sleep.Execute, a null Rigidbody is not checked here.
+    /// A null Rigidbody is ignored, as in Sleep.Execute.
     /// </summary>
     public static void Execute (Rigidbody rb, Vector3 velocity)
     {
-      rb.velocity = velocity;
+      if (rb != null) {
+        rb.velocity = velocity;
+      }
     }
   }
 }
