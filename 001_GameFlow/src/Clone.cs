@@ -102,6 +102,9 @@ namespace GameFlow
 			{
 				go = UnityEngine.Object.Instantiate(source, position,
 					source.GetComponent<Transform>().rotation) as GameObject;
+				// A clone of an active original is active at once; left inactive, it is turned off.
+				if(!activate)
+					go.SetActive(false);
 				// Registered before the optional activation so OnActivate already knows the object
 				// when it turns on.
 				OnActivate.RegisterInactiveAsListener(go);

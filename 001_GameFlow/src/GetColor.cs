@@ -42,9 +42,9 @@ namespace GameFlow
             var renderer = source.GetComponent<Renderer>();
             if (renderer != null)
             {
-                // In Unity, Renderer.material creates a per-renderer material instance on first
-                // access.
-                return renderer.material.color;
+                // Only read, so the shared material is used: Renderer.material would make a
+                // per-renderer material instance on first access.
+                return renderer.sharedMaterial.color;
             }
             var text = source.GetComponent<UUI.Text>();
             if (text != null)

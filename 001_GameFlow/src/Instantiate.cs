@@ -105,6 +105,12 @@ namespace GameFlow
             if (source != null)
             {
                 inst = Object.Instantiate(source, position, source.GetComponent<Transform>().rotation) as GameObject;
+                // A copy of an active template is active at once; left inactive, it is turned off.
+                if (!activate)
+                {
+                    inst.SetActive(false);
+                }
+
                 // The copy is registered while still inactive and only then activated, so the
                 // listener hook is in place before activation.
                 OnActivate.RegisterInactiveAsListener(inst);

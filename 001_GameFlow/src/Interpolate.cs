@@ -197,7 +197,7 @@ namespace GameFlow
 		{
 			if (relative)
 			{
-				toPosition = _t1.position + _toPositionVar.GetValue(_toPosition);
+				toPosition = (space == Space.Self ? _t1.localPosition : _t1.position) + _toPositionVar.GetValue(_toPosition);
 				toRotation = _t1.eulerAngles + _toRotationVar.GetValue(_toRotation);
 				toScale = _t1.localScale + _toScaleVar.GetValue(_toScale);
 			}

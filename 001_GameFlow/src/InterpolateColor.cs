@@ -72,6 +72,12 @@ namespace GameFlow
 		public override void FirstStep()
 		{
 			_finished = true;
+			// Components cached by an earlier run are dropped, so only this target's are interpolated.
+			_material = null;
+			_text = null;
+			_image = null;
+			_guiText = null;
+			_guiTexture = null;
 			if (target == null)
 			{
 				return;

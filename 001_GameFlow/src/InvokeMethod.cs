@@ -237,15 +237,23 @@ namespace GameFlow
 					case DataType.Enum: output.SetValue((Enum)Enum.ToObject(output.type, Convert.ToInt32(o))); break;
 				}
 			}
-			catch
+			catch (Exception e)
 			{
+				bool converted = true;
 				ParameterInfo[] parameters = method.GetParameters();
 				for (int i = 0; i < parameters.Length; i++)
 				{
 					if (parameterValues[i] != null && parameters[i].ParameterType != parameterValues[i].GetType())
 					{
 						Log.Error("ERROR: Failed to convert Parameter \""+StringUtils.SplitCamelCase(parameters[i].Name)+"\"   >>  Expected Type: "+TypeUtils.GetName(parameters[i].ParameterType)+"   >>  Current Type: "+TypeUtils.GetName(parameterValues[i].GetType()));
+						converted = false;
 					}
+				}
+				// With the parameters converted, the method itself failed (its exception comes
+				// wrapped) or its result did not fit the output.
+				if (converted)
+				{
+					Log.Error(e.InnerException ?? e, target);
 				}
 			}
 		}

@@ -42,10 +42,10 @@ namespace GameFlow
 		{
 			// Each component is drawn between min and max, by default -5 to 5 on every axis.
 			Vector3 p = RandomUtils.GetRandomVector3(min, max);
-			// Relative adds the offset to the current world position; otherwise the point is taken
-			// as is.
+			// Relative adds the offset to the current position (local in Self space); otherwise the
+			// point is taken as is.
 			if (relative)
-				toPosition = (_t1.position + p);
+				toPosition = ((space == Space.Self ? _t1.localPosition : _t1.position) + p);
 			else
 				toPosition = p;
 		}

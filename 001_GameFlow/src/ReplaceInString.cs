@@ -33,7 +33,8 @@ public class ReplaceInString: Action, IExecutableInEditor {
     /// @param with The string to replace with.
     /// @param variable The variable to get the value from an apply the replacement.
     public static void Execute(string replace, string with, Variable variable) {
-        if (variable == null) {
+        // Without a search text there is nothing to replace.
+        if (variable == null || string.IsNullOrEmpty(replace)) {
             return;
         }
 

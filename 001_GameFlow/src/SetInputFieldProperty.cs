@@ -187,11 +187,10 @@ namespace GameFlow
 					inputField.animationTriggers.pressedTrigger = _valueVar.GetValue(_pressedTriggerValue);
 					break;
 				case Property.AsteriskChar:
-					// An empty or null string would make Convert.ToChar throw, so a single space
-					// is used instead; for a longer string Convert.ToChar also throws, because
-					// only a one-character string converts.
+					// The first character of the string is used; an empty or null string gives a
+					// single space.
 					string value = _valueVar.GetValue(_asteriskCharValue);
-					inputField.asteriskChar = Convert.ToChar(value != null && value.Length > 0 ? _valueVar.GetValue(_asteriskCharValue) : " ");
+					inputField.asteriskChar = (value != null && value.Length > 0) ? value[0] : ' ';
 					break;
 				case Property.CaretBlinkRate:
 					inputField.caretBlinkRate = _valueVar.GetValue(_caretBlinkRateValue);

@@ -37,7 +37,7 @@ namespace GameFlow
         /// </summary>
         [SerializeField] private Property _property = Property.Fog;
         [SerializeField] private Color _colorValue = Color.white;
-        [SerializeField] private FogMode _fogModeValue = default(FogMode);
+        [SerializeField] private FogMode _fogModeValue = FogMode.ExponentialSquared;
         [SerializeField] private float _floatValue = 1.0f;
         [SerializeField] private Material _materialValue = null;
         [SerializeField] private bool _toggleValue = true;

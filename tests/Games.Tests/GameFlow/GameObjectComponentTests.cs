@@ -46,6 +46,7 @@ namespace Games.Tests.Flow
 			Variable primitive = Var(main, "Primitive", DataType.Object);
 			Variable placed = Var(main, "Placed", DataType.Object);
 			Variable inPlace = Var(main, "In Place", DataType.Object);
+			Variable idleDoor = Var(main, "Idle Door", DataType.Object);
 			Variable toToggle = Var(main, "To Toggle", DataType.Object, off);
 			List doomed = ObjectList(main, a, kept.AddComponent<OnStart>(), b);
 			main.AddComponent<OnStart>();
@@ -54,6 +55,7 @@ namespace Games.Tests.Flow
 			Add<Instantiate>(main, "_original", template, "_positioning", Instantiate.Positioning.SpecifiedPosition,
 				"_position", new Vector3(1, 2, 3), "_output", placed);
 			Add<Instantiate>(main, "_original", template, "_activate", false, "_output", inPlace);
+			Add<Instantiate>(main, "_original", door, "_activate", false, "_output", idleDoor);
 			Add<DeactivateGameObject>(main, "_target", door);
 			Add<ToggleGameObjectActivation>(main, "_target", lamp);
 			Add<ToggleGameObjectActivation>(main, "_targetVar", toToggle);
@@ -78,6 +80,8 @@ namespace Games.Tests.Flow
 			GameObject idle = (GameObject)inPlace.objectValue;
 			Assert.False(idle.activeSelf);
 			Assert.Equal(new Vector3(0, 0, 9), idle.transform.position);
+			// A copy of an active object is left inactive too.
+			Assert.False(((GameObject)idleDoor.objectValue).activeSelf);
 
 			Assert.False(door.activeSelf);
 			Assert.False(lamp.activeSelf);

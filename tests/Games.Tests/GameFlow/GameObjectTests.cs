@@ -23,9 +23,11 @@ namespace Games.Tests.Flow
 			Var(turret, "Aim", DataType.Object, barrel);
 			GameObject spawner = new GameObject("Spawner");
 			Variable spawned = Var(spawner, "Spawned", DataType.Object);
+			Variable idle = Var(spawner, "Idle", DataType.Object);
 			spawner.AddComponent<OnStart>();
 			Add<Clone>(spawner, "_original", turret, "_clonePositioning", Clone.Positioning.SpecifiedPosition,
 				"_position", new Vector3(5, 0, 0), "_output", spawned);
+			Add<Clone>(spawner, "_original", turret, "_activate", false, "_output", idle);
 
 			Play();
 			GameObject copy = (GameObject)spawned.objectValue;
@@ -37,6 +39,7 @@ namespace Games.Tests.Flow
 			Assert.Equal(new Vector3(5, 1, 0), copyBarrel.position);
 			Assert.Same(copyBarrel.gameObject, copy.GetComponent<Variable>().objectValue);
 			Assert.Same(barrel, turret.GetComponent<Variable>().objectValue);
+			Assert.False(((GameObject)idle.objectValue).activeSelf);
 		}
 
 		[Fact]

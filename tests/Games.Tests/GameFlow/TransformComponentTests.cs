@@ -134,6 +134,28 @@ namespace Games.Tests.Flow
 			Assert.InRange(go.transform.localScale.y, 3, 4);
 		}
 
+		// A relative move in Self space adds its offset to the child's local position.
+		[Fact]
+		public void RelativeMovesInSelfSpaceStartFromTheLocalPosition()
+		{
+			New();
+			GameObject parent = new GameObject("Swarm");
+			parent.transform.position = new Vector3(100, 0, 0);
+			GameObject bee = new GameObject("Bee");
+			bee.transform.SetParent(parent.transform, false);
+			bee.AddComponent<OnStart>();
+			Add<MoveRandomly>(bee, "_min", Vector3.one, "_max", Vector3.one, "_relative", true, "_space", Space.Self, "_duration", 0.04f);
+			GameObject wasp = new GameObject("Wasp");
+			wasp.transform.SetParent(parent.transform, false);
+			wasp.AddComponent<OnStart>();
+			Add<Move>(wasp, "_positionTargetType", Interpolate.TargetType.Vector3, "_toPosition", Vector3.one, "_relative", true,
+				"_space", Space.Self, "_duration", 0.04f);
+
+			Play(5);
+			Near(new Vector3(101, 1, 1), bee.transform.position);
+			Near(new Vector3(101, 1, 1), wasp.transform.position);
+		}
+
 		[Fact]
 		public void FollowConfineAndCopyTransformTrackOtherObjectsEachFrame()
 		{

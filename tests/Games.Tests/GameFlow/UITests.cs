@@ -124,6 +124,7 @@ namespace Games.Tests.Flow
 		[Theory]
 		[InlineData("#", '#')]
 		[InlineData("", ' ')]
+		[InlineData("*#", '*')]
 		public void AnInputFieldTakesItsAsteriskAndText(string asterisk, char expected)
 		{
 			New();

@@ -24,6 +24,7 @@ namespace Games.Tests.Flow
 			Add<ConcatenateStrings>(go, "_string1", hello, "_string2", world, "_output", text);
 			Add<InsertInString>(go, "_insert", ",", "_index", 5, "_variable", text);
 			Add<ReplaceInString>(go, "_replace", "world", "_with", "there", "_variable", text);
+			Add<ReplaceInString>(go, "_with", "!", "_variable", text);
 			Add<InvertString>(go, "_variable", reference);
 			Add<SetSubstring>(go, "_newString", "XYZ", "_atIndex", 10, "_variable", text);
 			Add<SetSubstring>(go, "_newString", "XY", "_atIndex", 12, "_variable", text);
@@ -50,6 +51,9 @@ namespace Games.Tests.Flow
 			Material shared = new Material();
 			renderer.sharedMaterial = shared;
 			UnityEngine.UI.Text label = target.AddComponent<UnityEngine.UI.Text>();
+			Renderer plain = new GameObject("Plain").AddComponent<MeshRenderer>();
+			plain.sharedMaterial = shared;
+			Variable plainColor = Var(go, "Plain Color", DataType.Color);
 			go.AddComponent<OnStart>();
 			Add<GetVectorComponent>(go, "_vector3Var", vector, "_vector3Component", Vector3Component.Y, "_output", y);
 			Add<SetVectorComponent>(go, "_variable", vector, "_component", Vector3Component.Z, "_value", 5f);
@@ -58,6 +62,7 @@ namespace Games.Tests.Flow
 			Add<SetColorComponent>(go, "_variable", color, "_component", ColorComponent.A, "_value", 51);
 			Add<SetColor>(go, "_target", target, "_colorVar", color);
 			Add<GetColor>(go, "_source", target, "_output", read);
+			Add<GetColor>(go, "_source", plain.gameObject, "_output", plainColor);
 
 			Play();
 			Assert.Equal(2f, y.floatValue);
@@ -69,6 +74,9 @@ namespace Games.Tests.Flow
 			Assert.Equal(color.colorValue, label.color);
 			Assert.Equal(color.colorValue, renderer.sharedMaterial.color);
 			Assert.Equal(Color.white, shared.color);
+			// Reading a colour leaves the renderer on its shared material.
+			Assert.Equal(Color.white, plainColor.colorValue);
+			Assert.Same(shared, plain.sharedMaterial);
 		}
 
 		[Theory]
