@@ -33,8 +33,9 @@ namespace Games.Tests.Flow
 			Add<SetRotation>(go, "_rotation", new Vector3(5, 5, 30), "_mask", new Vector3(0, 0, 1));
 			Add<SetScaleComponent>(go, "_component", Vector3Component.Z, "_relative", true, "_value", 0.5f, "_multiplier", 2f);
 			Add<SetScale>(go, "_inputType", SetScale.ScaleInputType.Factor, "_factor", 3f, "_mask", new Vector3(1, 0, 0));
-			Add<SetTransformProperty>(go, "_target", go.transform, "_property", SetTransformProperty.Property.LocalPositionZ,
-				"_relative", true, "_value", 4f);
+			// A bound variable wins over a Transform left in the field.
+			Add<SetTransformProperty>(go, "_target", parent.transform, "_targetVar", Var(go, "Self", DataType.Object, go), "_property",
+				SetTransformProperty.Property.LocalPositionZ, "_relative", true, "_value", 4f);
 			Add<GetTransformProperty>(go, "_source", go.transform, "_property", GetTransformProperty.Property.WorldPositionX, "_output", worldX);
 			Add<GetTransformProperty>(go, "_source", go.transform, "_property", GetTransformProperty.Property.WorldScale, "_output", worldScale);
 			Add<GetTransformProperty>(go, "_source", go.transform, "_property", GetTransformProperty.Property.LocalRotation, "_output", localRotation);
