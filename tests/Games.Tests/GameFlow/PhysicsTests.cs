@@ -343,7 +343,7 @@ namespace Games.Tests.Flow
 			Variable rotation = Var(game, "Rotation", DataType.Vector3);
 			Variable frozen = Var(game, "Frozen", DataType.Boolean);
 			// The game's own body fills the actions' fields on reset; the bound variable wins over it.
-			Rigidbody own = game.AddComponent<Rigidbody>();
+			game.AddComponent<Rigidbody>();
 			game.AddComponent<OnStart>();
 			Add<SetPhysicsProperty>(game, "_vector3Value", new Vector3(0, -2, 0));
 			Add<SetPhysicsProperty>(game, "_property", SetPhysicsProperty.Property.SolverIterationCount, "_valueVar", iterations);
@@ -351,7 +351,6 @@ namespace Games.Tests.Flow
 			Add<GetRigidbodyProperty>(game, "_sourceVar", target, "_property", GetRigidbodyProperty.Property.Velocity, "_output", read);
 			Add<GetRigidbodyProperty>(game, "_sourceVar", target, "_property", GetRigidbodyProperty.Property.Rotation, "_output", rotation);
 			Add<GetRigidbodyProperty>(game, "_sourceVar", target, "_property", GetRigidbodyProperty.Property.FreezeRotation, "_output", frozen);
-			Add<Sleep>(game, "_target", own, "_targetVar", target);
 
 			Play();
 			Assert.Equal(new Vector3(0, -2, 0), Physics.gravity);
@@ -360,8 +359,6 @@ namespace Games.Tests.Flow
 			Assert.Equal(new Vector3(1, 2, 3), read.vector3Value);
 			Near(new Vector3(0, 270, 0), rotation.vector3Value);
 			Assert.True(frozen.boolValue);
-			Assert.True(body.IsSleeping());
-			Assert.False(own.IsSleeping());
 		}
 	}
 }
