@@ -15,11 +15,6 @@ namespace GameFlow
         protected EventController(){}
 
         /// <summary>
-        /// The scene's objects as GetGameObjectsInScene last found them.
-        /// </summary>
-        static GameObject[] gameObjects		= null;
-
-        /// <summary>
         /// Find in a specified game object the EventController component if no EventController is found in 
         /// it and the CreateController argument specifies a function that should be used to create a
         /// controller.
@@ -71,8 +66,7 @@ namespace GameFlow
         /// <returns>An array of GameObject that represent the scene game objects.</returns>
         public static GameObject[] GetGameObjectsInScene(){
             // FindObjectsOfType returns only active objects.
-            gameObjects = UnityEngine.Object.FindObjectsOfType<GameObject>();
-            return gameObjects;
+            return UnityEngine.Object.FindObjectsOfType<GameObject>();
         }
 
         /// <summary>

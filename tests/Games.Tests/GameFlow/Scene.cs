@@ -24,7 +24,6 @@ namespace Games.Tests.Flow
 			Host.NewScene();
 			typeof(Variables).GetField("variableDictionary", Statics).SetValue(null, null);
 			typeof(Parameters).GetField("parameterDictionary", Statics).SetValue(null, null);
-			typeof(EventController).GetField("gameObjects", Statics).SetValue(null, null);
 			((IDictionary)typeof(EventObject).GetField("listenersByType", Statics).GetValue(null)).Clear();
 			((IList)typeof(ProgramFinishEvent).GetField("listeners", Statics).GetValue(null)).Clear();
 			((IDictionary)typeof(ActionExecutor).GetField("states", Statics).GetValue(null)).Clear();
